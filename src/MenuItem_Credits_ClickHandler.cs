@@ -1,0 +1,7 @@
+public class MenuItem_Credits_ClickHandler : IMenuClickHandler
+{
+    public void HandleClick(GameData pGameData)
+    {
+        pGameData.CurrentMenu = new CreditsMenu(pGameData);
+    }
+}
