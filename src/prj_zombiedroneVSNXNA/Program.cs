@@ -570,3 +570,21 @@ namespace prj_zombiedroneVSNXNA
     }
   }
 }
+
+namespace prj_zombiedroneVSNXNA
+{
+  public static class Program
+  {
+    /// <summary>
+    /// The start: runs the game until it quits.
+    /// </summary>
+    [System.STAThread]
+    public static void Main()
+    {
+      using (RenderObject.GameXNA game = new RenderObject.GameXNA())
+      {
+        game.Run();
+      }
+    }
+  }
+}
