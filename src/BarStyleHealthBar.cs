@@ -3,7 +3,7 @@ using Microsoft.Xna.Framework;
 /// <summary>
 /// Health shown as a stack of 2 px bars, one every 4 px, filling upward from the bottom edge.
 /// </summary>
-public class BarStyleHealthBar
+public class BarStyleHealthBar : IHealthBar
 {
     private GameData m_gameData;
     private int m_x;

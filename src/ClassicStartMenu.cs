@@ -251,7 +251,7 @@ public class ClassicStartMenu : Menu
             else // on checke les keypress
             {
                 // si on a appuye, on higherait le message, sauf si on vient juste de le montrer (pour laisser le temps de le lire)
-                if ((m_gameData.getAllGamePadsReader.FreshKeypress(Keys.B) || m_gameData.getAllGamePadsReader.FreshKeypress(Keys.Enter)) && m_tickToNextInput <= modGame.Now().Ticks)
+                if ((m_gameData.getAllGamePadsReader.FreshKeypress((int)Keys.B) || m_gameData.getAllGamePadsReader.FreshKeypress((int)Keys.Enter)) && m_tickToNextInput <= modGame.Now().Ticks)
                 {
                     m_isTransitionning = true;
                 }

@@ -168,7 +168,9 @@ public class MenuItem
     /// <returns>Si la souris est au dessus de l'item de menu</returns>
     public bool isMouseOver()
     {
-        return false;
+        int x = m_gameData.getMouse.getMouseX();
+        int y = m_gameData.getMouse.getMouseY();
+        return x >= getLeft() && x < getLeft() + getWidth() && y >= getTop() && y < getTop() + getHeight();
     }
 
     /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Windows.Forms;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
@@ -90,8 +89,8 @@ public class GameData
         dataPows = new DataPows(this);
         dataEnns = new DataEnns(this);
         dataReps = new dataReps(this);
-        m_soundConfigDataSet = new SoundConfigDataSet(this, Path.Combine(Application.StartupPath, "SoundConfig.xml"));
-        m_controlScheme = new ControlScheme(Path.Combine(Application.StartupPath, "Controls.xml"), this);
+        m_soundConfigDataSet = new SoundConfigDataSet(this, Path.Combine(System.Windows.Forms.Application.StartupPath, "SoundConfig.xml"));
+        m_controlScheme = new ControlScheme(Path.Combine(System.Windows.Forms.Application.StartupPath, "Controls.xml"), this);
         m_maps = new MapList(this);
         m_maps.Add(new Map(this, "Classic", 40, 30));
 

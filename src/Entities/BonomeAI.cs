@@ -34,6 +34,9 @@ public class BonomeAI
     protected Vector2 m_rotationCenter;
     protected float m_drawAngleOffSet;
     protected int redDrawValue = 128;
+    /// <summary>Ticks between two hurt-hero sounds, while the touch lasts.</summary>
+    private const int HURT_SOUND_TICKS = 30;
+    private long m_lastHurtSoundTick = -HURT_SOUND_TICKS;
 
     public BonomeAI(GameData pGameData, Ennemy pEnn)
     {
@@ -92,13 +95,17 @@ public class BonomeAI
     }
 
     /// <summary>
-    /// Called when the enemy touches the hero, before the hero is hurt.
+    /// Called each tick the enemy touches the hero, before the hero is hurt; the description's
+    /// hurt-hero sound plays at most once per HURT_SOUND_TICKS.
     /// </summary>
     public virtual void DeliversAttack(DamageStrike pDamageStrike)
     {
         SNDDesc snd = m_ennemy.EnnDesc.m_hurtHeroSnd;
-        if (snd != null)
+        if (snd != null && m_gameData.Tick >= m_lastHurtSoundTick + HURT_SOUND_TICKS)
+        {
+            m_lastHurtSoundTick = m_gameData.Tick;
             snd.PlaySound(1, getPan());
+        }
     }
 
     /// <summary>

@@ -19,11 +19,14 @@ public class Hero : Bonome
     private const int HURT_BLUE_AND_GREEN = 40;
     private const int BURN_BLUE_AND_GREEN = 80;
     private const int HURT_REGEN = 3;
+    /// <summary>Ticks between two cries, while hits keep coming.</summary>
+    private const int HURT_SOUND_TICKS = 15;
 
     private KeyBoardReader m_reader;
     public int currentRage;
     private long m_shieldUntilTick = -1;
     private long m_sandTicks;
+    private long m_lastHurtSoundTick = -HURT_SOUND_TICKS;
     private bool m_isDead;
     private Vector2 m_rotCenter;
 
@@ -123,7 +126,8 @@ public class Hero : Bonome
     }
 
     /// <summary>
-    /// A shield ignores damage (healing still passes); a real hit makes the hero cry out and blink.
+    /// A shield ignores damage (healing still passes); a real hit makes the hero blink and cry out
+    /// (at most once per HURT_SOUND_TICKS).
     /// </summary>
     public override void hurt(DamageStrike pDamageStrike)
     {
@@ -133,7 +137,11 @@ public class Hero : Bonome
         {
             if (isShielded)
                 return;
-            m_gameData.dataSnd.SND_Hero_Hurt.PlaySound(1, 0);
+            if (m_gameData.Tick >= m_lastHurtSoundTick + HURT_SOUND_TICKS)
+            {
+                m_lastHurtSoundTick = m_gameData.Tick;
+                m_gameData.dataSnd.SND_Hero_Hurt.PlaySound(1, 0);
+            }
             BlueAndGreen = HURT_BLUE_AND_GREEN;
         }
         base.hurt(pDamageStrike);

@@ -274,9 +274,8 @@ public class SFXManager
         {
             if (!sfx.isExpired)
                 sfx.Tick();
-            if (sfx.isExpired)
-                m_gameData.getSFXs.Remove(sfx);
         }
+        m_gameData.getSFXs.RemoveAll(s => s.isExpired);
     }
 
     public void DrawLayer(int pLayer, ZombieSurface pDestSrf, Rectangle pCameraRect, Rectangle pDestRect)

@@ -25,6 +25,7 @@ public class MSCDesc
     /// The piece MediaPlayer was last asked to play.
     /// </summary>
     private static MSCDesc m_current;
+    private static float m_volumeFactor = 1f;
 
     private string m_name;
     private Song m_song;
@@ -41,6 +42,15 @@ public class MSCDesc
     /// </summary>
     public void PlaySong()
     {
+        PlaySong(1f);
+    }
+
+    /// <summary>
+    /// pVolumeFactor scales the global music volume for this piece (a level script asks 60 %).
+    /// </summary>
+    public void PlaySong(float pVolumeFactor)
+    {
+        m_volumeFactor = pVolumeFactor;
         if (m_current == this && MediaPlayer.State == MediaState.Playing)
             return;
         if (!m_isLoaded)
@@ -58,7 +68,7 @@ public class MSCDesc
         if (m_song == null)
             return;
         MediaPlayer.IsRepeating = true;
-        MediaPlayer.Volume = SNDDesc.getPowerMusicVolume();
+        MediaPlayer.Volume = SNDDesc.getPowerMusicVolume() * pVolumeFactor;
         MediaPlayer.Play(m_song);
         m_current = this;
     }
@@ -66,6 +76,14 @@ public class MSCDesc
     /// <summary>
     /// Stops the music if this piece is the one playing.
     /// </summary>
+    /// <summary>
+    /// The factor of the piece that plays, applied when the music volume changes.
+    /// </summary>
+    public static float getVolumeFactor()
+    {
+        return m_volumeFactor;
+    }
+
     public void StopSong()
     {
         if (m_current != this)

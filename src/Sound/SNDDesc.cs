@@ -186,7 +186,7 @@ public class SNDDesc
     public static void setPowerMusicVolume(float pVolume)
     {
         m_powerMusicVolume = Clamp(pVolume, 0f, 1f);
-        Microsoft.Xna.Framework.Media.MediaPlayer.Volume = m_powerMusicVolume;
+        Microsoft.Xna.Framework.Media.MediaPlayer.Volume = m_powerMusicVolume * MSCDesc.getVolumeFactor();
     }
 }
 

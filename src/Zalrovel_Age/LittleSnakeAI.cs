@@ -121,9 +121,9 @@ namespace Zalrovel_Age
             m_enn.m_Is_Moving = false;
             m_enn.m_Is_Shooting = false;
 
-            // Signed sum, not a distance: the snake chases only when dX + dY ≤ 25, so the hero far
-            // up or left of it still passes this test.
-            if (dX + dY > 25) return;
+            // The hero must be within 25 units by Manhattan distance; beyond that the snake stays
+            // idle.
+            if (Math.Abs(dX) + Math.Abs(dY) > 25) return;
 
             m_enn.m_Speed = m_enn.EnnDesc.Speed;
             m_enn.m_Is_Moving = true;

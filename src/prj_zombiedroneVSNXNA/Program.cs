@@ -5,6 +5,7 @@ namespace prj_zombiedroneVSNXNA
   using System.Collections.Generic;
   using Microsoft.Xna.Framework.Graphics;
   using System.Windows.Forms;
+  using Menu = global::Menu;
 
   /// <summary>
   /// Shared template for visual effects: tileset, layer, frame timing and tint regen.
@@ -35,7 +36,7 @@ namespace prj_zombiedroneVSNXNA
     }
     public bool UsesSmoothAlphaTransition
     {
-      get { return this.m_usesSmoothAlphaTransition; }
+      get { return ALWAYS_USE_SMOOTH_ALPHA_TRANSITION || (!NEVER_USE_SMOOTH_ALPHA_TRANSITION && this.m_usesSmoothAlphaTransition); }
     }
     /// <summary>
     /// Red 128 is the neutral base used by the tint scheme.
@@ -479,7 +480,7 @@ namespace prj_zombiedroneVSNXNA
 
     public int getKeyPos(int pValue)
     {
-      for (int I = 0; I <= 7; I++)
+      for (int I = 5; I <= 12; I++)
       {
         if (this.getKey(I) == pValue)
         {
@@ -556,17 +557,17 @@ namespace prj_zombiedroneVSNXNA
   {
     public static EnnemyDescription CreerDescriptionOeil(GameData pGameData)
     {
-      return null;
+      return EnnemiDescriptionFactory.CreerEnnDescOeil(pGameData);
     }
 
     public static EnnemyDescription CreerDescriptionLibelule(GameData pGameData)
     {
-      return null;
+      return EnnemiDescriptionFactory.CreerEnnDescLibelule_Medium(pGameData);
     }
 
     public static EnnemyDescription CreerDescriptionTourelle(GameData pGameData)
     {
-      return null;
+      return EnnemiDescriptionFactory.CreerEnnDescTourelle(pGameData);
     }
   }
 }

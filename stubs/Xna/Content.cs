@@ -23,7 +23,7 @@ namespace Microsoft.Xna.Framework.Content
     /// <summary>
     /// Loads assets by XNA name (folders split by '\' or '/', no extension) from files under
     /// RootDirectory, which, when relative, is taken from the program's folder
-    /// (AppDomain.CurrentDomain.BaseDirectory). Each asset is loaded once and then cached.
+    /// (AppDomain.CurrentDomain.BaseDirectory). Each asset is loaded once per type and then cached.
     /// Texture2D: name.png; SpriteFont: name.spritefont; SoundEffect and Song: name.wav.
     /// </summary>
     public class ContentManager : IDisposable
@@ -45,11 +45,12 @@ namespace Microsoft.Xna.Framework.Content
         {
             if (string.IsNullOrEmpty(assetName)) throw new ArgumentNullException("assetName");
             string key = assetName.Replace('/', '\\');
+            string cacheKey = typeof(T).FullName + "|" + key;
             object asset;
-            if (!m_loaded.TryGetValue(key, out asset))
+            if (!m_loaded.TryGetValue(cacheKey, out asset))
             {
                 asset = Read(typeof(T), key);
-                m_loaded[key] = asset;
+                m_loaded[cacheKey] = asset;
             }
             if (!(asset is T))
                 throw new ContentLoadException("Asset " + assetName + " is a " + asset.GetType().Name +

@@ -62,21 +62,14 @@ namespace Microsoft.Xna.Framework
             X = x; Y = y; Width = width; Height = height;
         }
 
-        public static Rectangle Empty { get { return new Rectangle(); } }
         public int Left { get { return X; } }
         public int Right { get { return X + Width; } }
         public int Top { get { return Y; } }
         public int Bottom { get { return Y + Height; } }
-        public bool IsEmpty { get { return X == 0 && Y == 0 && Width == 0 && Height == 0; } }
 
         public bool Contains(int x, int y)
         {
             return x >= X && x < X + Width && y >= Y && y < Y + Height;
-        }
-
-        public bool Contains(Rectangle r)
-        {
-            return r.X >= X && r.Y >= Y && r.Right <= Right && r.Bottom <= Bottom;
         }
 
         public bool Intersects(Rectangle r)

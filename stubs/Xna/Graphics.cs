@@ -69,6 +69,8 @@ namespace Microsoft.Xna.Framework.Graphics
     /// <summary>An image held as a 32-bit ARGB System.Drawing.Bitmap. The device may be null.</summary>
     public class Texture2D : IDisposable
     {
+        private int[] m_pixels;
+
         /// <summary>A blank (transparent black) texture.</summary>
         public Texture2D(GraphicsDevice graphicsDevice, int width, int height)
             : this(graphicsDevice, new Bitmap(width, height, PixelFormat.Format32bppArgb)) { }
@@ -83,16 +85,7 @@ namespace Microsoft.Xna.Framework.Graphics
         public static Texture2D FromFile(GraphicsDevice graphicsDevice, string filename)
         {
             using (Stream s = new MemoryStream(File.ReadAllBytes(filename)))
-            {
-                Texture2D t = FromFile(graphicsDevice, s);
-                t.Name = Path.GetFileNameWithoutExtension(filename);
-                return t;
-            }
-        }
-
-        public static Texture2D FromFile(GraphicsDevice graphicsDevice, Stream stream)
-        {
-            using (Image img = Image.FromStream(stream))
+            using (Image img = Image.FromStream(s))
             {
                 Bitmap bmp = new Bitmap(img.Width, img.Height, PixelFormat.Format32bppArgb);
                 using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bmp))
@@ -100,11 +93,13 @@ namespace Microsoft.Xna.Framework.Graphics
                     g.CompositingMode = System.Drawing.Drawing2D.CompositingMode.SourceCopy;
                     g.DrawImage(img, new System.Drawing.Rectangle(0, 0, img.Width, img.Height));
                 }
-                return new Texture2D(graphicsDevice, bmp);
+                Texture2D t = new Texture2D(graphicsDevice, bmp);
+                t.Name = Path.GetFileNameWithoutExtension(filename);
+                return t;
             }
         }
 
-        /// <summary>The image itself; SpriteBatch draws from it.</summary>
+        /// <summary>The image SpriteBatch draws from. Change it through SetData: scaled or tinted draws use a copy of its pixels read once.</summary>
         public Bitmap Bitmap { get; private set; }
         public GraphicsDevice GraphicsDevice { get; private set; }
         public string Name { get; set; }
@@ -123,18 +118,33 @@ namespace Microsoft.Xna.Framework.Graphics
                 argb[i] = (c.A << 24) | (c.R << 16) | (c.G << 8) | c.B;
             }
             CopyPixels(argb, true);
+            m_pixels = argb;
         }
 
         /// <summary>Reads every pixel, row by row; T must be Color and the length Width*Height.</summary>
         public void GetData<T>(T[] data) where T : struct
         {
             Color[] colors = CheckData(data);
-            int[] argb = new int[colors.Length];
-            CopyPixels(argb, false);
+            int[] argb = Pixels;
             for (int i = 0; i < argb.Length; i++)
             {
                 int v = argb[i];
                 colors[i] = new Color((byte)(v >> 16), (byte)(v >> 8), (byte)v, (byte)(v >> 24));
+            }
+        }
+
+        /// <summary>The pixels as ARGB ints, row by row; read from the Bitmap once, kept by SetData.</summary>
+        internal int[] Pixels
+        {
+            get
+            {
+                if (m_pixels == null)
+                {
+                    int[] argb = new int[Width * Height];
+                    CopyPixels(argb, false);
+                    m_pixels = argb;
+                }
+                return m_pixels;
             }
         }
 
@@ -171,6 +181,7 @@ namespace Microsoft.Xna.Framework.Graphics
         {
             if (IsDisposed) return;
             IsDisposed = true;
+            m_pixels = null;
             Bitmap.Dispose();
         }
     }
