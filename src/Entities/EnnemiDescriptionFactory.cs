@@ -11,7 +11,7 @@ public static class EnnemiDescriptionFactory
     /// Multiplier of speed, HP and damage for a difficulty: 0.75, 1, 1.35, 1.75 (None counts as
     /// Medium).
     /// </summary>
-    public static float getDifficultyFactor(modConst.Difficulty pDifficulty)
+    private static float getDifficultyFactor(modConst.Difficulty pDifficulty)
     {
         switch (pDifficulty)
         {
@@ -133,7 +133,7 @@ public static class EnnemiDescriptionFactory
     public static EnnemyDescription CreerEnnDescLittleSpider(GameData gd)
     {
         EnnemyDescription d = creer(gd, "LittleSpider", "littleSpider32_32", modConst.Difficulty.Medium,
-            0.07f, 15, 1, new BonomeAIDescription(), null,
+            0.07f, 10, 1, new BonomeAIDescription(), null,
             gd.dataSnd.SND_Enn_LittleSpider_Pop, gd.dataSnd.SND_Enn_LittleSpider_Die, null,
             gd.dataSfxs.getSangRapideSFXDescription, gd.dataSfxs.getSpiderHeadDeathSFXDesc);
         d.copyRotationDataOnDeath = true;
@@ -146,7 +146,7 @@ public static class EnnemiDescriptionFactory
     public static EnnemyDescription CreerEnnDescLittleSpider_PourSpiderBoss(GameData gd)
     {
         EnnemyDescription d = creer(gd, "LittleSpider_PourSpiderBoss", "littleSpider32_32", modConst.Difficulty.Medium,
-            0.09f, 10, 1, new BonomeAIDescription(), null,
+            0.09f, 6, 1, new BonomeAIDescription(), null,
             gd.dataSnd.SND_Enn_LittleSpider_Pop, gd.dataSnd.SND_Enn_LittleSpider_Die, null,
             gd.dataSfxs.getSangRapideSFXDescription, gd.dataSfxs.getSpiderHeadDeathSFXDesc);
         d.copyRotationDataOnDeath = true;

@@ -50,26 +50,38 @@ public class EnnemyDescription
 
     /// <summary>
     /// A new enemy of this kind centred on (pX, pY) in units, facing pOrientation (its gun too).
+    /// A kind with a pop-up effect starts hidden and unhurtable (its AI shows it once popped).
     /// </summary>
     public Ennemy createEnnemy(GameData pGameData, float pX, float pY, clsOrientation pOrientation)
     {
         clsOrientation orientation = new clsOrientation(pOrientation);
         clsOrientation gunOrientation = new clsOrientation(pOrientation);
+        Ennemy e;
         switch (m_kind)
         {
             case EnnemyKind.Spider:
-                return new SpiderEnnemy(tileSet, layer, pX, pY, orientation, gunOrientation,
-                                        gunPositionDescriptor, pGameData, this);
+                e = new SpiderEnnemy(tileSet, layer, pX, pY, orientation, gunOrientation,
+                                     gunPositionDescriptor, pGameData, this);
+                break;
             case EnnemyKind.Triceratops:
-                return new TriceratopsEnnemy(tileSet, layer, pX, pY, orientation, gunOrientation,
-                                             gunPositionDescriptor, pGameData, this);
+                e = new TriceratopsEnnemy(tileSet, layer, pX, pY, orientation, gunOrientation,
+                                          gunPositionDescriptor, pGameData, this);
+                break;
             case EnnemyKind.Charged:
-                return new ChargedEnnemy(tileSet, layer, pX, pY, orientation, gunOrientation,
-                                         gunPositionDescriptor, pGameData, this);
+                e = new ChargedEnnemy(tileSet, layer, pX, pY, orientation, gunOrientation,
+                                      gunPositionDescriptor, pGameData, this);
+                break;
             default:
-                return new Ennemy(tileSet, layer, pX, pY, orientation, gunOrientation,
-                                  gunPositionDescriptor, pGameData, this);
+                e = new Ennemy(tileSet, layer, pX, pY, orientation, gunOrientation,
+                               gunPositionDescriptor, pGameData, this);
+                break;
         }
+        if (popUpSFXDesc != null)
+        {
+            e.invisible = true;
+            e.Invincible = true;
+        }
+        return e;
     }
 
     /// <summary>

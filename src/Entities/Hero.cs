@@ -8,13 +8,13 @@ using Microsoft.Xna.Framework;
 /// </summary>
 public class Hero : Bonome
 {
-    public const int MAX_HP = 100;
+    public const int MAX_HP = 300;
     public const int MAX_RAGE = 5000;
     public const float SPEED = 0.13f;
     public const int HERO_LAYER = 5;
     /// <summary>On the sand, the sun takes SUN_BURN_DAMAGE HP every SUN_BURN_PERIOD ticks.</summary>
     public const int SUN_BURN_PERIOD = 20;
-    public const int SUN_BURN_DAMAGE = 2;
+    public const int SUN_BURN_DAMAGE = 6;
     /// <summary>Tint a hurt hero drops to; it comes back by HURT_REGEN per tick.</summary>
     private const int HURT_BLUE_AND_GREEN = 40;
     private const int BURN_BLUE_AND_GREEN = 80;
@@ -38,11 +38,6 @@ public class Hero : Bonome
     {
         m_reader = pReader;
         m_rotCenter = new Vector2(m_tileset.TilesWidth / 2f, m_tileset.TilesHeight / 2f);
-    }
-
-    public KeyBoardReader getReader
-    {
-        get { return m_reader; }
     }
 
     public override void Tick()

@@ -53,17 +53,13 @@ public class TriceratopsAI : BonomeAI
                 {
                     m_chargeRad = m_enn.m_Orientation.Radial;
                     setState(State.Charge);
+                    rush();
                     m_enn.EnnDesc.m_popSnd.PlaySound(1, getPan());
                 }
                 break;
 
             case State.Charge:
-                m_enn.m_Orientation.Cardinal = Orientation.Radial;
-                m_enn.m_Orientation.Radial = m_chargeRad;
-                m_enn.m_Speed = m_enn.EnnDesc.Speed;
-                m_enn.m_Is_Moving = true;
-                m_enn.Invincible = true;
-                m_enn.Frame = 2 + (int)(m_gameData.Tick / 4 % 2);
+                rush();
 
                 // Moved less than half a step since the last tick: a border stopped the charge.
                 float dX = m_enn.centreX - m_lastX;
@@ -89,6 +85,19 @@ public class TriceratopsAI : BonomeAI
 
         m_lastX = m_enn.centreX;
         m_lastY = m_enn.centreY;
+    }
+
+    /// <summary>
+    /// Runs straight along the charge's aim, unhurtable.
+    /// </summary>
+    private void rush()
+    {
+        m_enn.m_Orientation.Cardinal = Orientation.Radial;
+        m_enn.m_Orientation.Radial = m_chargeRad;
+        m_enn.m_Speed = m_enn.EnnDesc.Speed;
+        m_enn.m_Is_Moving = true;
+        m_enn.Invincible = true;
+        m_enn.Frame = 2 + (int)(m_gameData.Tick / 4 % 2);
     }
 
     private void setState(State pState)

@@ -3,6 +3,8 @@
 using System;
 using System.Collections.Generic;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ShooterGame.Tests")]
+
 namespace Microsoft.Xna.Framework.Input
 {
     /// <summary>Keys, with the values of System.Windows.Forms.Keys (Windows virtual-key codes).</summary>

@@ -1,0 +1,71 @@
+using System;
+using System.IO;
+using System.Threading;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+
+namespace ShooterGame.Tests
+{
+    /// <summary>
+    /// Builds the GameData as the program does, without a window, and feeds it keys and clicks
+    /// frame by frame.
+    /// </summary>
+    public static class Play
+    {
+        private static bool s_loaded;
+
+        /// <summary>
+        /// A fresh GameData at the program's start, with no saved controls, volumes or replays.
+        /// </summary>
+        public static GameData Start()
+        {
+            if (!s_loaded)
+            {
+                RenderObject.GameXNA.LoadStatics(new GraphicsDevice(GameData.SCREEN_WIDTH, GameData.SCREEN_HEIGHT));
+                s_loaded = true;
+            }
+            foreach (string f in Directory.GetFiles(System.Windows.Forms.Application.StartupPath))
+            {
+                string name = Path.GetFileName(f);
+                if (name == "Controls.xml" || name == "SoundConfig.xml" || name.StartsWith("Classic"))
+                    File.Delete(f);
+            }
+            GameData gd = new GameData();
+            gd.Start();
+            return gd;
+        }
+
+        /// <summary>
+        /// Lets the menus' opening delay (0.3 s) pass.
+        /// </summary>
+        public static void Wait()
+        {
+            Thread.Sleep(350);
+        }
+
+        public static void Frames(GameData pGameData, int pCount)
+        {
+            for (int i = 0; i < pCount; i++)
+                pGameData.Update();
+        }
+
+        /// <summary>
+        /// One frame with the key down, one with it up.
+        /// </summary>
+        public static void Press(GameData pGameData, Keys pKey)
+        {
+            Keyboard.SetKey((int)pKey, true);
+            pGameData.Update();
+            Keyboard.SetKey((int)pKey, false);
+            pGameData.Update();
+        }
+
+        public static void Click(GameData pGameData, int pX, int pY)
+        {
+            Mouse.Buttons(pX, pY, true, null, null);
+            pGameData.Update();
+            Mouse.Buttons(pX, pY, false, null, null);
+            pGameData.Update();
+        }
+    }
+}
