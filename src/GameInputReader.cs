@@ -55,12 +55,12 @@ public class GameInputReader : KeyBoardReader
 
     public bool Keypress(int Key)
     {
-        // For the mouse key, the result depends only on the left button being reported as not
-        // pressed; the positions computed below do not affect the return value.
+        // For the mouse key, the result depends only on the left button being pressed; the
+        // positions computed below do not affect the return value.
         if (Key == MOUSE_KEY)
         {
 
-            if (this.m_mouse.getLeftMouseButtonPressed() == false)
+            if (this.m_mouse.getLeftMouseButtonPressed() == true)
             {
                 //rectangle camera
                 Rectangle rCamera = new Camera(m_gameData).getRectangleCamera(m_gameData.ScreenWidth, m_gameData.ScreenHeight);
@@ -153,15 +153,15 @@ public class GameInputReader : KeyBoardReader
     }
 
     /// <summary>
-    /// Reads the left and right shoot keys for the Y axis, the same keys as the X axis.
+    /// Reads the up and down shoot keys for the Y axis, up as short.MinValue like the left stick.
     /// </summary>
     private short getRawXBoxRightThumbY()
     {
         if (m_gameData.getControlScheme.UsesMouse == true)
             return 0;
-        if (m_kb.Keypress(m_gameData.getControlScheme.keyshootLeft))
+        if (m_kb.Keypress(m_gameData.getControlScheme.keyshootUp))
             return short.MinValue;
-        if (m_kb.Keypress(m_gameData.getControlScheme.keyshootRight))
+        if (m_kb.Keypress(m_gameData.getControlScheme.keyshootDown))
             return short.MaxValue;
         return (short)(Controller.GP1.State.ThumbSticks.Right.Y * short.MaxValue);
     }
@@ -277,8 +277,8 @@ public class GameInputReader : KeyBoardReader
 
     private bool getMouseIsShooting()
     {
-        // Shooting is reported while the left button reads as not pressed.
-        return m_mouse.getLeftMouseButtonPressed() == false;
+        // Shooting is reported while the left button is held.
+        return m_mouse.getLeftMouseButtonPressed() == true;
     }
 
     /// <summary>
@@ -331,13 +331,13 @@ public class GameInputReader : KeyBoardReader
         if (m_kb.Keypress(m_gameData.getControlScheme.keyMoveRight))
             cg.Cardinal = Orientation.Right;
         if (m_kb.Keypress(m_gameData.getControlScheme.keyMoveUp) && m_kb.Keypress(m_gameData.getControlScheme.keyMoveLeft))
-            cg.Cardinal = Orientation.RightDown;
-        if (m_kb.Keypress(m_gameData.getControlScheme.keyMoveLeft) && m_kb.Keypress(m_gameData.getControlScheme.keyMoveDown))
-            cg.Cardinal = Orientation.UpRight;
-        if (m_kb.Keypress(m_gameData.getControlScheme.keyMoveDown) && m_kb.Keypress(m_gameData.getControlScheme.keyMoveRight))
-            cg.Cardinal = Orientation.LeftUp;
-        if (m_kb.Keypress(m_gameData.getControlScheme.keyMoveRight) && m_kb.Keypress(m_gameData.getControlScheme.keyMoveUp))
             cg.Cardinal = Orientation.DownLeft;
+        if (m_kb.Keypress(m_gameData.getControlScheme.keyMoveLeft) && m_kb.Keypress(m_gameData.getControlScheme.keyMoveDown))
+            cg.Cardinal = Orientation.LeftUp;
+        if (m_kb.Keypress(m_gameData.getControlScheme.keyMoveDown) && m_kb.Keypress(m_gameData.getControlScheme.keyMoveRight))
+            cg.Cardinal = Orientation.UpRight;
+        if (m_kb.Keypress(m_gameData.getControlScheme.keyMoveRight) && m_kb.Keypress(m_gameData.getControlScheme.keyMoveUp))
+            cg.Cardinal = Orientation.RightDown;
 
         return roundRad(cg.Radial);
     }
@@ -407,13 +407,13 @@ public class GameInputReader : KeyBoardReader
         if (m_kb.Keypress(m_gameData.getControlScheme.keyshootRight))
             cg.Cardinal = Orientation.Right;
         if (m_kb.Keypress(m_gameData.getControlScheme.keyshootUp) && m_kb.Keypress(m_gameData.getControlScheme.keyshootLeft))
-            cg.Cardinal = Orientation.RightDown;
-        if (m_kb.Keypress(m_gameData.getControlScheme.keyshootLeft) && m_kb.Keypress(m_gameData.getControlScheme.keyshootDown))
-            cg.Cardinal = Orientation.UpRight;
-        if (m_kb.Keypress(m_gameData.getControlScheme.keyshootDown) && m_kb.Keypress(m_gameData.getControlScheme.keyshootRight))
-            cg.Cardinal = Orientation.LeftUp;
-        if (m_kb.Keypress(m_gameData.getControlScheme.keyshootRight) && m_kb.Keypress(m_gameData.getControlScheme.keyshootUp))
             cg.Cardinal = Orientation.DownLeft;
+        if (m_kb.Keypress(m_gameData.getControlScheme.keyshootLeft) && m_kb.Keypress(m_gameData.getControlScheme.keyshootDown))
+            cg.Cardinal = Orientation.LeftUp;
+        if (m_kb.Keypress(m_gameData.getControlScheme.keyshootDown) && m_kb.Keypress(m_gameData.getControlScheme.keyshootRight))
+            cg.Cardinal = Orientation.UpRight;
+        if (m_kb.Keypress(m_gameData.getControlScheme.keyshootRight) && m_kb.Keypress(m_gameData.getControlScheme.keyshootUp))
+            cg.Cardinal = Orientation.RightDown;
 
         rad = cg.Radial;
 

@@ -116,17 +116,21 @@ public class clsOrientation
         }
     }
 
+    /// <summary>
+    /// Cardinal angles are counted with y up, so the vertical names are turned over on screen: Down
+    /// is 3 pi / 2, whose facteurY of -1 goes up the screen (see GameInputReader).
+    /// </summary>
     private static float getRadOf(Orientation pCardinal)
     {
         switch (pCardinal)
         {
             case Orientation.Right: return 0f;
-            case Orientation.RightDown: return (float)(Math.PI / 4);
-            case Orientation.Down: return (float)(Math.PI / 2);
-            case Orientation.DownLeft: return (float)(Math.PI * 3 / 4);
+            case Orientation.UpRight: return (float)(Math.PI / 4);
+            case Orientation.Up: return (float)(Math.PI / 2);
+            case Orientation.LeftUp: return (float)(Math.PI * 3 / 4);
             case Orientation.Left: return (float)Math.PI;
-            case Orientation.LeftUp: return (float)(Math.PI * 5 / 4);
-            case Orientation.Up: return (float)(Math.PI * 3 / 2);
+            case Orientation.DownLeft: return (float)(Math.PI * 5 / 4);
+            case Orientation.Down: return (float)(Math.PI * 3 / 2);
             default: return (float)(Math.PI * 7 / 4);
         }
     }

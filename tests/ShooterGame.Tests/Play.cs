@@ -69,3 +69,37 @@ namespace ShooterGame.Tests
         }
     }
 }
+
+namespace ShooterGame.Tests
+{
+    public static class PlayLevel
+    {
+        /// <summary>
+        /// Starts pLevel as level select does, past its loading screen, with the default controls.
+        /// </summary>
+        public static GameData Start(string pLevel)
+        {
+            GameData gd = Play.Start();
+            gd.requestedLevel = LevelFactory.createLevel(pLevel, modConst.Difficulty.Easy, gd);
+            gd.newRealGameRequested = true;
+            gd.ExitGame = true;
+            gd.CurrentMenu = null;
+            gd.Update();
+            gd.CurrentMenu = null;
+            return gd;
+        }
+
+        public static Ennemy Spawn(GameData pGameData, EnnemyDescription pDesc, float pX, float pY)
+        {
+            Ennemy e = pDesc.createEnnemy(pGameData, pX, pY, new clsOrientation(Orientation.Right));
+            pGameData.getLivingEnnemies.Add(e);
+            return e;
+        }
+
+        public static void Ticks(GameData pGameData, int pCount)
+        {
+            for (int i = 0; i < pCount; i++)
+                pGameData.TickGame();
+        }
+    }
+}

@@ -1,0 +1,2 @@
+global using prj_zombiedroneVSNXNA;
+global using Zalrovel_Age;
