@@ -4,6 +4,9 @@ using System.Threading;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 
+// The game keeps its input, sound volumes and random source in statics: one test at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace ShooterGame.Tests
 {
     /// <summary>
@@ -36,17 +39,25 @@ namespace ShooterGame.Tests
         }
 
         /// <summary>
-        /// Lets the menus' opening delay (0.3 s) pass.
+        /// Lets the menus' opening delay pass (0.3 s, twice that for a menu gone back to).
         /// </summary>
         public static void Wait()
         {
-            Thread.Sleep(350);
+            Thread.Sleep(700);
         }
 
+        /// <summary>
+        /// Frames as the program runs them: update, then draw.
+        /// </summary>
         public static void Frames(GameData pGameData, int pCount)
         {
+            BackSurfaceDrawer drawer = new BackSurfaceDrawer(pGameData, new ZombieSurface(),
+                new Microsoft.Xna.Framework.Rectangle(0, 0, GameData.SCREEN_WIDTH, GameData.SCREEN_HEIGHT));
             for (int i = 0; i < pCount; i++)
+            {
                 pGameData.Update();
+                drawer.DrawToBackSurface();
+            }
         }
 
         /// <summary>
