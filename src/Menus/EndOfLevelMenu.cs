@@ -61,18 +61,27 @@ public class EndOfLevelMenu : ItemsMenu
     }
 
     /// <summary>
-    /// After "Don't Save" the save handler's next-level choice still runs, without saving, so
-    /// level select opens where it would after a save. (After a replay the main menu comes back.)
+    /// Once an item has closed the menu the game ends and a background replay starts behind
+    /// m_nextMenu. After "Don't Save" the save handler's next-level choice still runs, without
+    /// saving, so level select opens where it would after a save; after a replay the main menu
+    /// comes back.
     /// </summary>
     public override void HandleInput()
     {
         Menu lNextMenuBefore = m_gameData.m_nextMenu;
         base.HandleInput();
-        if (m_gameData.CurrentMenu != this && m_saveHandler != null && m_gameData.m_nextMenu == lNextMenuBefore)
+        if (m_gameData.CurrentMenu == this)
+        {
+            return;
+        }
+        if (m_saveHandler != null && m_gameData.m_nextMenu == lNextMenuBefore)
         {
             m_saveHandler.m_saveReplay = false;
             m_saveHandler.HandleClick(m_gameData);
         }
+        m_gameData.ExitGame = true;
+        m_gameData.newRealGameRequested = false;
+        m_gameData.newReplayGameRequested = true;
     }
 
     public override void Draw()

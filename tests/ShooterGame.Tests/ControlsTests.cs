@@ -1,0 +1,71 @@
+using System.Threading;
+using Microsoft.Xna.Framework.Input;
+using Xunit;
+
+namespace ShooterGame.Tests
+{
+    public class ControlsTests
+    {
+        private static void step(GameData pGameData, Keys pKey)
+        {
+            Thread.Sleep(220);
+            Play.Press(pGameData, pKey);
+        }
+
+        private static ControlsMenu openControls(GameData pGameData)
+        {
+            pGameData.CurrentMenu = new ControlsMenu(pGameData, new OptionsMenu(pGameData, pGameData.CurrentMenu));
+            Play.Wait();
+            return (ControlsMenu)pGameData.CurrentMenu;
+        }
+
+        [Fact]
+        public void RebindingAUsedKeySwapsTheTwoAndTheSavedFileIsReadBack()
+        {
+            GameData gd = Play.Start();
+            openControls(gd);
+            for (int i = 0; i < ControlsMenu.MENU_POS_MOVE_RIGHT; i++)
+                step(gd, Keys.Down);
+            step(gd, Keys.Enter);
+            step(gd, Keys.W);
+            Assert.Equal((int)Keys.W, gd.getControlScheme.keyMoveRight);
+            Assert.Equal((int)Keys.D, gd.getControlScheme.keyMoveUp);
+
+            // The next row, Move Down, takes the mouse; the mouse's old slot takes S.
+            step(gd, Keys.Enter);
+            Microsoft.Xna.Framework.Input.Mouse.Buttons(10, 10, true, null, null);
+            Play.Frames(gd, 1);
+            Microsoft.Xna.Framework.Input.Mouse.Buttons(10, 10, false, null, null);
+            Assert.Equal(ControlScheme.MOUSE_KEY, gd.getControlScheme.keyMoveDown);
+            Assert.Equal((int)Keys.S, gd.getControlScheme.keyshootRight);
+
+            step(gd, Keys.Escape);
+            Assert.IsType<OptionsMenu>(gd.CurrentMenu);
+            ControlScheme read = new GameData().getControlScheme;
+            Assert.Equal((int)Keys.W, read.keyMoveRight);
+            Assert.Equal((int)Keys.D, read.keyMoveUp);
+            Assert.Equal(ControlScheme.MOUSE_KEY, read.keyMoveDown);
+        }
+
+        [Fact]
+        public void APresetSetsEveryBindingAndPlayUsesThem()
+        {
+            GameData gd = Play.Start();
+            openControls(gd);
+            step(gd, Keys.Down);
+            step(gd, Keys.Enter);
+            Assert.Equal((int)Keys.Right, gd.getControlScheme.keyMoveRight);
+            Assert.Equal((int)Keys.D, gd.getControlScheme.keyshootRight);
+            Assert.False(gd.getControlScheme.UsesMouse);
+
+            GameInputReader reader = new GameInputReader(gd);
+            Keyboard.SetKey((int)Keys.Left, true);
+            reader.Poll();
+            Keyboard.SetKey((int)Keys.Left, false);
+            Assert.True(reader.getIsMoving());
+            clsOrientation o = new clsOrientation(Orientation.Radial);
+            o.Radial = reader.getMoveRad();
+            Assert.True(o.facteurX < -0.9f);
+        }
+    }
+}
