@@ -57,6 +57,13 @@ public class TrainAI : BonomeAI
             BouleTrain wagon = new BouleTrain(pGameData, wagonDesc, pEnn, i);
             m_wagons.Add(wagon);
             pGameData.getBoules.Add(wagon);
+            if (i == 2)
+            {
+                // The second wagon has its ground hit zones and the door that shoves the hero.
+                BouleTrainWagon2PorteDescription porteDesc = new BouleTrainWagon2PorteDescription(pGameData, pEnn.layer, null, -1, 0, false, true, false, true);
+                pGameData.getBoules.AddRange(porteDesc.createHitBoules(pEnn, wagon));
+                pGameData.getBoules.AddRange(porteDesc.createBoules(pEnn, wagon, 100, 96, 20));
+            }
         }
         place();
     }
