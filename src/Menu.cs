@@ -102,9 +102,13 @@ public class Menu
             return;             
         }
         
-        // Make sure we don't have registered a mouse click already.
+        // A click registered on an item runs it, and nothing else happens in that frame.
         if (clickMouseDownedItem)
-          return;
+        {
+            clickMouseDownedItem = false;
+            m_MenuItemOfMouseDown.Click();
+            return;
+        }
         if (m_gameData.getAllGamePadsReader.Keypress((int) Keys.Down) ||
             m_gameData.getAllGamePadsReader.Keypress(m_gameData.getControlScheme.keyMoveDown) ||
             m_gameData.getAllGamePadsReader.Keypress(m_gameData.getControlScheme.keyshootDown))

@@ -25,18 +25,6 @@ public abstract class ItemsMenu : Menu
             return;
         }
 
-        if (clickMouseDownedItem)
-        {
-            clickMouseDownedItem = false;
-            MenuItem lClicked = m_MenuItemOfMouseDown;
-            m_MenuItemOfMouseDown = null;
-            if (lClicked != null)
-            {
-                lClicked.Click();
-            }
-            return;
-        }
-
         if (m_gameData.getAllGamePadsReader.FreshKeypress((int)Keys.Escape))
         {
             EscapeMenuDetected();
