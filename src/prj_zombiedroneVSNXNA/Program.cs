@@ -20,7 +20,7 @@ namespace prj_zombiedroneVSNXNA
     public bool isEyeCandy;
     private bool m_usesSmoothAlphaTransition;
 
-    public const bool ALWAYS_USE_SMOOTH_ALPHA_TRANSITION = false;
+    public const bool ALWAYS_USE_SMOOTH_ALPHA_TRANSITION = true;
     public const bool NEVER_USE_SMOOTH_ALPHA_TRANSITION = false;
 
     public SFXDescription(TileSet pTileSet, int pLayer, List<long> pTickToNextFrame,
