@@ -9,42 +9,24 @@ namespace Microsoft.Xna.Framework.Audio
 {
     public enum SoundState { Playing, Paused, Stopped }
 
-    /// <summary>A sound loaded from a .wav file: only its name and length are kept.</summary>
-    public class SoundEffect : IDisposable
+    /// <summary>A sound loaded from a .wav file: only its length is kept.</summary>
+    public class SoundEffect
     {
-        internal SoundEffect(string name, TimeSpan duration)
+        internal SoundEffect(TimeSpan duration)
         {
-            Name = name;
             Duration = duration;
         }
 
-        /// <summary>Volume of all sounds, 0..1 (kept, not heard).</summary>
-        public static float MasterVolume { get; set; } = 1f;
-
-        public string Name { get; set; }
         public TimeSpan Duration { get; private set; }
-        public bool IsDisposed { get; private set; }
-
-        public bool Play() { return Play(1f, 0f, 0f); }
-
-        /// <summary>Starts a fire-and-forget play; always true (nothing is heard).</summary>
-        public bool Play(float volume, float pitch, float pan)
-        {
-            if (IsDisposed) throw new ObjectDisposedException(Name);
-            return true;
-        }
 
         public SoundEffectInstance CreateInstance()
         {
-            if (IsDisposed) throw new ObjectDisposedException(Name);
             return new SoundEffectInstance(this);
         }
-
-        public void Dispose() { IsDisposed = true; }
     }
 
     /// <summary>One playable copy of a SoundEffect, with its own state, volume, pan and pitch.</summary>
-    public class SoundEffectInstance : IDisposable
+    public class SoundEffectInstance
     {
         private readonly SoundEffect m_effect;
         private readonly PlayClock m_clock = new PlayClock();
@@ -59,7 +41,6 @@ namespace Microsoft.Xna.Framework.Audio
         public float Pan { get; set; }
         public float Pitch { get; set; }
         public bool IsLooped { get; set; }
-        public bool IsDisposed { get; private set; }
 
         /// <summary>Playing until the effect's Duration has passed (never, when looped).</summary>
         public SoundState State
@@ -74,28 +55,15 @@ namespace Microsoft.Xna.Framework.Audio
         /// <summary>Starts from the beginning when stopped, goes on when paused.</summary>
         public void Play()
         {
-            CheckDisposed();
             SoundState s = State;
             if (s == SoundState.Paused) m_clock.Resume();
             else if (s == SoundState.Stopped) m_clock.Start();
         }
 
-        public void Pause() { CheckDisposed(); if (State == SoundState.Playing) m_clock.Pause(); }
-        public void Resume() { CheckDisposed(); if (State == SoundState.Paused) m_clock.Resume(); }
+        public void Pause() { if (State == SoundState.Playing) m_clock.Pause(); }
+        public void Resume() { if (State == SoundState.Paused) m_clock.Resume(); }
         public void Stop() { Stop(true); }
-        public void Stop(bool immediate) { CheckDisposed(); m_clock.Stop(); }
-
-        private void CheckDisposed()
-        {
-            if (IsDisposed) throw new ObjectDisposedException(m_effect.Name);
-        }
-
-        public void Dispose()
-        {
-            if (IsDisposed) return;
-            m_clock.Stop();
-            IsDisposed = true;
-        }
+        public void Stop(bool immediate) { m_clock.Stop(); }
     }
 
     /// <summary>Wall-clock play position that does not count paused time.</summary>

@@ -15,7 +15,6 @@ namespace Microsoft.Xna.Framework.Content
     [Serializable]
     public class ContentLoadException : Exception
     {
-        public ContentLoadException() { }
         public ContentLoadException(string message) : base(message) { }
         public ContentLoadException(string message, Exception innerException) : base(message, innerException) { }
     }
@@ -26,19 +25,15 @@ namespace Microsoft.Xna.Framework.Content
     /// (AppDomain.CurrentDomain.BaseDirectory). Each asset is loaded once per type and then cached.
     /// Texture2D: name.png; SpriteFont: name.spritefont; SoundEffect and Song: name.wav.
     /// </summary>
-    public class ContentManager : IDisposable
+    public class ContentManager
     {
         private readonly Dictionary<string, object> m_loaded = new Dictionary<string, object>();
 
-        public ContentManager(IServiceProvider serviceProvider) : this(serviceProvider, string.Empty) { }
-
         public ContentManager(IServiceProvider serviceProvider, string rootDirectory)
         {
-            ServiceProvider = serviceProvider;
             RootDirectory = rootDirectory ?? string.Empty;
         }
 
-        public IServiceProvider ServiceProvider { get; private set; }
         public string RootDirectory { get; set; }
 
         public virtual T Load<T>(string assetName)
@@ -58,19 +53,6 @@ namespace Microsoft.Xna.Framework.Content
             return (T)asset;
         }
 
-        /// <summary>Disposes and forgets every asset loaded so far.</summary>
-        public virtual void Unload()
-        {
-            foreach (object asset in m_loaded.Values)
-            {
-                IDisposable d = asset as IDisposable;
-                if (d != null) d.Dispose();
-            }
-            m_loaded.Clear();
-        }
-
-        public void Dispose() { Unload(); }
-
         private object Read(Type type, string key)
         {
             string ext;
@@ -84,19 +66,16 @@ namespace Microsoft.Xna.Framework.Content
             string path = Path.Combine(root, key.Replace('\\', Path.DirectorySeparatorChar) + ext);
             if (!File.Exists(path)) throw new ContentLoadException("Asset file not found: " + path);
 
-            string name = Path.GetFileName(key.Replace('\\', Path.DirectorySeparatorChar));
             try
             {
                 if (type == typeof(Texture2D))
                 {
-                    Texture2D t = Texture2D.FromFile(GraphicsDevice.LastCreated, path);
-                    t.Name = key;
-                    return t;
+                    return Texture2D.FromFile(GraphicsDevice.LastCreated, path);
                 }
                 if (type == typeof(SpriteFont)) return ReadFont(path);
                 TimeSpan duration = WavHeader.ReadDuration(path);
-                if (type == typeof(Song)) return new Song(name, duration);
-                return new SoundEffect(name, duration);
+                if (type == typeof(Song)) return new Song(duration);
+                return new SoundEffect(duration);
             }
             catch (Exception x)
             {

@@ -7,10 +7,9 @@ namespace Microsoft.Xna.Framework.Input
     [Flags]
     public enum Buttons
     {
-        None = 0,
         DPadUp = 1 << 0, DPadDown = 1 << 1, DPadLeft = 1 << 2, DPadRight = 1 << 3,
         Start = 1 << 4, Back = 1 << 5, LeftStick = 1 << 6, RightStick = 1 << 7,
-        LeftShoulder = 1 << 8, RightShoulder = 1 << 9, BigButton = 1 << 10,
+        LeftShoulder = 1 << 8, RightShoulder = 1 << 9,
         A = 1 << 11, B = 1 << 12, X = 1 << 13, Y = 1 << 14,
         LeftThumbstickLeft = 1 << 15, LeftThumbstickRight = 1 << 16,
         LeftThumbstickUp = 1 << 17, LeftThumbstickDown = 1 << 18,
@@ -33,49 +32,16 @@ namespace Microsoft.Xna.Framework.Input
         public float Right { get { return 0f; } }
     }
 
-    /// <summary>The face and shoulder buttons (always released here).</summary>
-    public struct GamePadButtons
-    {
-        public ButtonState A { get { return ButtonState.Released; } }
-        public ButtonState B { get { return ButtonState.Released; } }
-        public ButtonState X { get { return ButtonState.Released; } }
-        public ButtonState Y { get { return ButtonState.Released; } }
-        public ButtonState Back { get { return ButtonState.Released; } }
-        public ButtonState Start { get { return ButtonState.Released; } }
-        public ButtonState LeftShoulder { get { return ButtonState.Released; } }
-        public ButtonState RightShoulder { get { return ButtonState.Released; } }
-        public ButtonState LeftStick { get { return ButtonState.Released; } }
-        public ButtonState RightStick { get { return ButtonState.Released; } }
-        public ButtonState BigButton { get { return ButtonState.Released; } }
-    }
-
-    /// <summary>The direction pad (always released here).</summary>
-    public struct GamePadDPad
-    {
-        public ButtonState Up { get { return ButtonState.Released; } }
-        public ButtonState Down { get { return ButtonState.Released; } }
-        public ButtonState Left { get { return ButtonState.Released; } }
-        public ButtonState Right { get { return ButtonState.Released; } }
-    }
-
     /// <summary>A pad at one moment: here always a disconnected one.</summary>
     public struct GamePadState
     {
-        public bool IsConnected { get { return false; } }
-        public int PacketNumber { get { return 0; } }
         public GamePadThumbSticks ThumbSticks { get { return new GamePadThumbSticks(); } }
         public GamePadTriggers Triggers { get { return new GamePadTriggers(); } }
-        public GamePadButtons Buttons { get { return new GamePadButtons(); } }
-        public GamePadDPad DPad { get { return new GamePadDPad(); } }
         public bool IsButtonDown(Buttons button) { return false; }
-        public bool IsButtonUp(Buttons button) { return true; }
     }
 
     public static class GamePad
     {
         public static GamePadState GetState(PlayerIndex playerIndex) { return new GamePadState(); }
-
-        /// <summary>No pad to shake: always false.</summary>
-        public static bool SetVibration(PlayerIndex playerIndex, float leftMotor, float rightMotor) { return false; }
     }
 }

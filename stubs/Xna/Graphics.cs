@@ -24,8 +24,6 @@ namespace Microsoft.Xna.Framework.Graphics
         /// <summary>The image that SpriteBatch draws on and that Game shows in its window.</summary>
         public Bitmap BackBuffer { get; private set; }
 
-        public Viewport Viewport { get { return new Viewport(0, 0, BackBuffer.Width, BackBuffer.Height); } }
-
         public bool IsDisposed { get; private set; }
 
         /// <summary>Fills the whole back buffer with the colour.</summary>
@@ -37,16 +35,6 @@ namespace Microsoft.Xna.Framework.Graphics
             }
         }
 
-        /// <summary>Replaces the back buffer with a cleared one of the new size.</summary>
-        internal void Resize(int width, int height)
-        {
-            if (width == BackBuffer.Width && height == BackBuffer.Height) return;
-            Bitmap old = BackBuffer;
-            BackBuffer = new Bitmap(width, height, PixelFormat.Format32bppArgb);
-            Clear(Color.Black);
-            old.Dispose();
-        }
-
         public void Dispose()
         {
             if (IsDisposed) return;
@@ -55,29 +43,17 @@ namespace Microsoft.Xna.Framework.Graphics
         }
     }
 
-    /// <summary>The drawable area of the back buffer.</summary>
-    public struct Viewport
-    {
-        public int X, Y, Width, Height;
-
-        public Viewport(int x, int y, int width, int height)
-        {
-            X = x; Y = y; Width = width; Height = height;
-        }
-    }
-
-    /// <summary>An image held as a 32-bit ARGB System.Drawing.Bitmap. The device may be null.</summary>
-    public class Texture2D : IDisposable
+    /// <summary>An image held as a 32-bit ARGB System.Drawing.Bitmap.</summary>
+    public class Texture2D
     {
         private int[] m_pixels;
 
         /// <summary>A blank (transparent black) texture.</summary>
         public Texture2D(GraphicsDevice graphicsDevice, int width, int height)
-            : this(graphicsDevice, new Bitmap(width, height, PixelFormat.Format32bppArgb)) { }
+            : this(new Bitmap(width, height, PixelFormat.Format32bppArgb)) { }
 
-        internal Texture2D(GraphicsDevice graphicsDevice, Bitmap bitmap)
+        internal Texture2D(Bitmap bitmap)
         {
-            GraphicsDevice = graphicsDevice;
             Bitmap = bitmap;
         }
 
@@ -93,19 +69,14 @@ namespace Microsoft.Xna.Framework.Graphics
                     g.CompositingMode = System.Drawing.Drawing2D.CompositingMode.SourceCopy;
                     g.DrawImage(img, new System.Drawing.Rectangle(0, 0, img.Width, img.Height));
                 }
-                Texture2D t = new Texture2D(graphicsDevice, bmp);
-                t.Name = Path.GetFileNameWithoutExtension(filename);
-                return t;
+                return new Texture2D(bmp);
             }
         }
 
         /// <summary>The image SpriteBatch draws from. Change it through SetData: scaled or tinted draws use a copy of its pixels read once.</summary>
         public Bitmap Bitmap { get; private set; }
-        public GraphicsDevice GraphicsDevice { get; private set; }
-        public string Name { get; set; }
         public int Width { get { return Bitmap.Width; } }
         public int Height { get { return Bitmap.Height; } }
-        public bool IsDisposed { get; private set; }
 
         /// <summary>Sets every pixel, row by row; T must be Color and the length Width*Height.</summary>
         public void SetData<T>(T[] data) where T : struct
@@ -119,18 +90,6 @@ namespace Microsoft.Xna.Framework.Graphics
             }
             CopyPixels(argb, true);
             m_pixels = argb;
-        }
-
-        /// <summary>Reads every pixel, row by row; T must be Color and the length Width*Height.</summary>
-        public void GetData<T>(T[] data) where T : struct
-        {
-            Color[] colors = CheckData(data);
-            int[] argb = Pixels;
-            for (int i = 0; i < argb.Length; i++)
-            {
-                int v = argb[i];
-                colors[i] = new Color((byte)(v >> 16), (byte)(v >> 8), (byte)v, (byte)(v >> 24));
-            }
         }
 
         /// <summary>The pixels as ARGB ints, row by row; read from the Bitmap once, kept by SetData.</summary>
@@ -175,14 +134,6 @@ namespace Microsoft.Xna.Framework.Graphics
             {
                 Bitmap.UnlockBits(bd);
             }
-        }
-
-        public void Dispose()
-        {
-            if (IsDisposed) return;
-            IsDisposed = true;
-            m_pixels = null;
-            Bitmap.Dispose();
         }
     }
 
@@ -237,8 +188,8 @@ namespace Microsoft.Xna.Framework.Graphics
     }
 
     public enum SpriteBlendMode { None, AlphaBlend, Additive }
-    public enum SpriteSortMode { Deferred, Immediate, Texture, BackToFront, FrontToBack }
-    public enum SaveStateMode { None, SaveState }
+    public enum SpriteSortMode { Deferred }
+    public enum SaveStateMode { None }
 
     [Flags]
     public enum SpriteEffects { None = 0, FlipHorizontally = 1, FlipVertically = 2 }

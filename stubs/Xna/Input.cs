@@ -59,9 +59,6 @@ namespace Microsoft.Xna.Framework.Input
             lock (s_down) return new KeyboardState(s_down.ToArray());
         }
 
-        /// <summary>XNA passes a player for pads with chat keyboards; every player reads the one keyboard.</summary>
-        public static KeyboardState GetState(PlayerIndex playerIndex) { return GetState(); }
-
         /// <summary>Called by the window with a System.Windows.Forms.Keys key code.</summary>
         internal static void SetKey(int winFormsKeyCode, bool down)
         {
@@ -119,12 +116,6 @@ namespace Microsoft.Xna.Framework.Input
         public static MouseState GetState()
         {
             lock (s_lock) return s_state;
-        }
-
-        /// <summary>Does not move the pointer; the next GetState reports this position until it moves.</summary>
-        public static void SetPosition(int x, int y)
-        {
-            lock (s_lock) s_state = With(s_state, x, y, s_state.ScrollWheelValue, null, null, null);
         }
 
         internal static void Move(int x, int y)

@@ -7,19 +7,15 @@ namespace Microsoft.Xna.Framework.Media
 {
     public enum MediaState { Stopped, Playing, Paused }
 
-    /// <summary>A song loaded from a .wav file: only its name and length are kept.</summary>
-    public class Song : IDisposable
+    /// <summary>A song loaded from a .wav file: only its length is kept.</summary>
+    public class Song
     {
-        internal Song(string name, TimeSpan duration)
+        internal Song(TimeSpan duration)
         {
-            Name = name;
             Duration = duration;
         }
 
-        public string Name { get; private set; }
         public TimeSpan Duration { get; private set; }
-        public bool IsDisposed { get; private set; }
-        public void Dispose() { IsDisposed = true; }
     }
 
     /// <summary>Plays one song at a time.</summary>
@@ -36,11 +32,7 @@ namespace Microsoft.Xna.Framework.Media
             set { s_volume = Math.Max(0f, Math.Min(1f, value)); }
         }
 
-        public static bool IsMuted { get; set; }
         public static bool IsRepeating { get; set; }
-
-        /// <summary>The song last given to Play, or null.</summary>
-        public static Song ActiveSong { get { return s_song; } }
 
         /// <summary>Playing until the song's length has passed (never, when repeating).</summary>
         public static MediaState State
@@ -57,19 +49,6 @@ namespace Microsoft.Xna.Framework.Media
             }
         }
 
-        /// <summary>How far into the song (wrapping round when repeating).</summary>
-        public static TimeSpan PlayPosition
-        {
-            get
-            {
-                if (State == MediaState.Stopped || s_song == null) return TimeSpan.Zero;
-                TimeSpan p = s_clock.Position;
-                long len = s_song.Duration.Ticks;
-                if (len <= 0) return TimeSpan.Zero;
-                return p.Ticks >= len ? TimeSpan.FromTicks(p.Ticks % len) : p;
-            }
-        }
-
         /// <summary>Starts the song from its beginning.</summary>
         public static void Play(Song song)
         {
@@ -78,8 +57,6 @@ namespace Microsoft.Xna.Framework.Media
             s_clock.Start();
         }
 
-        public static void Pause() { if (State == MediaState.Playing) s_clock.Pause(); }
-        public static void Resume() { if (State == MediaState.Paused) s_clock.Resume(); }
         public static void Stop() { s_clock.Stop(); }
     }
 }

@@ -10,7 +10,7 @@ using System.Runtime.InteropServices;
 namespace Microsoft.Xna.Framework.Graphics
 {
     /// <summary>Draws textures and text on the back buffer between Begin and End.</summary>
-    public class SpriteBatch : IDisposable
+    public class SpriteBatch
     {
         private System.Drawing.Graphics m_g;
         private SpriteBlendMode m_blend;
@@ -23,9 +23,6 @@ namespace Microsoft.Xna.Framework.Graphics
         }
 
         public GraphicsDevice GraphicsDevice { get; private set; }
-        public bool IsDisposed { get; private set; }
-
-        public void Begin() { Begin(SpriteBlendMode.AlphaBlend); }
 
         public void Begin(SpriteBlendMode blendMode)
         {
@@ -55,16 +52,6 @@ namespace Microsoft.Xna.Framework.Graphics
             m_g = null;
         }
 
-        public void Draw(Texture2D texture, Vector2 position, Color color)
-        {
-            Draw(texture, position, null, color, 0f, Vector2.Zero, Vector2.One, SpriteEffects.None, 0f);
-        }
-
-        public void Draw(Texture2D texture, Vector2 position, Rectangle? sourceRectangle, Color color)
-        {
-            Draw(texture, position, sourceRectangle, color, 0f, Vector2.Zero, Vector2.One, SpriteEffects.None, 0f);
-        }
-
         public void Draw(Texture2D texture, Rectangle destinationRectangle, Color color)
         {
             Draw(texture, destinationRectangle, null, color);
@@ -79,13 +66,6 @@ namespace Microsoft.Xna.Framework.Graphics
                                         (float)destinationRectangle.Height / src.Height);
             Draw(texture, new Vector2(destinationRectangle.X, destinationRectangle.Y), src, color,
                  0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
-        }
-
-        public void Draw(Texture2D texture, Vector2 position, Rectangle? sourceRectangle, Color color,
-                         float rotation, Vector2 origin, float scale, SpriteEffects effects, float layerDepth)
-        {
-            Draw(texture, position, sourceRectangle, color, rotation, origin, new Vector2(scale, scale),
-                 effects, layerDepth);
         }
 
         /// <summary>
@@ -240,13 +220,6 @@ namespace Microsoft.Xna.Framework.Graphics
         private void CheckBegun()
         {
             if (m_g == null) throw new InvalidOperationException("Begin must be called before drawing.");
-        }
-
-        public void Dispose()
-        {
-            if (IsDisposed) return;
-            IsDisposed = true;
-            if (m_g != null) { m_g.Dispose(); m_g = null; }
         }
     }
 }
