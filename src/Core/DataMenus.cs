@@ -55,11 +55,6 @@ public class DeferredDrawManager
         m_draws.Clear();
     }
 
-    public void Add(Action pDraw)
-    {
-        m_draws.Add(pDraw);
-    }
-
     public void End()
     {
         foreach (Action draw in m_draws)

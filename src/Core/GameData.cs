@@ -48,7 +48,6 @@ public class GameData
     public bool isReplay;
     private bool m_isBackgroundGame;
     private bool m_levelEnded;
-    private KeyBoardReader m_heroReader;
 
     private BulletManager m_bulletManager;
     private BouleManager m_bouleManager;
@@ -124,7 +123,6 @@ public class GameData
     public BouleManager getBouleManager { get { return m_bouleManager; } }
     public PowManager getPowManager { get { return m_powManager; } }
     public SFXManager getSFXManager { get { return m_sfxManager; } }
-    public SndManager getSndManager { get { return m_sndManager; } }
     public DeferredDrawManager getDeferredNormalDrawManager { get { return m_deferredNormal; } }
     public DeferredDrawManager getDeferredLightningDrawManager { get { return m_deferredLightning; } }
     public IHealthBar getHealthBar { get { return m_healthBar; } }
@@ -160,7 +158,6 @@ public class GameData
     {
         m_sndManager.StopAndRemoveAll();
         m_currentLevel = pLevel;
-        m_heroReader = pReader;
         Tick = 0;
         m_levelEnded = false;
         m_livingEnnemies.Clear();

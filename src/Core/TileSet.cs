@@ -8,20 +8,17 @@ using Microsoft.Xna.Framework;
 /// </summary>
 public class TileSet
 {
-    private string m_name;
     private Rectangle m_rect;
     private int m_tilesWidth;
     private int m_tilesHeight;
 
     public TileSet(string pName, Rectangle pRect, int pTilesWidth, int pTilesHeight)
     {
-        m_name = pName;
         m_rect = pRect;
         m_tilesWidth = pTilesWidth;
         m_tilesHeight = pTilesHeight;
     }
 
-    public string Name { get { return m_name; } }
     public int TilesWidth { get { return m_tilesWidth; } }
     public int TilesHeight { get { return m_tilesHeight; } }
     public int Columns { get { return m_rect.Width / m_tilesWidth; } }

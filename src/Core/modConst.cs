@@ -145,7 +145,6 @@ public class DamageStrike
     public Cercle position;
     public float velocityX;
     public float velocityY;
-    public int multiplier;
     public int damage;
     public bool isWave;
 
@@ -154,7 +153,6 @@ public class DamageStrike
         position = pPosition;
         velocityX = pVelocityX;
         velocityY = pVelocityY;
-        multiplier = pMultiplier;
         damage = pDamage;
         isWave = pIsWave;
     }
@@ -201,11 +199,7 @@ public interface IHealthBarAble
 /// </summary>
 public interface KeyBoardReader
 {
-    PlayerIndex getPlayerIndexResponsibleForLastKeyPressEqualTrue();
-    Microsoft.Xna.Framework.Input.Keys[] getPressedKeys();
-    bool Keypress(int Key);
     bool Poll();
-    bool hasAKeyPressed();
     bool getIsMoving();
     bool getIsShooting();
     float getMoveRad();

@@ -22,11 +22,6 @@ public class ChargedEnnemy : Ennemy
     {
     }
 
-    public int getCharge
-    {
-        get { return m_charge; }
-    }
-
     public bool isFullyCharged
     {
         get { return m_charge >= MAX_CHARGE; }

@@ -9,7 +9,6 @@ public class EnnemyDescription
     /// <summary>Which Ennemy class createEnnemy builds.</summary>
     public enum EnnemyKind { Normal, Spider, Triceratops, Charged }
 
-    public string name;
     public EnnemyKind m_kind = EnnemyKind.Normal;
     public TileSet tileSet;
     public int layer = 5;
@@ -39,7 +38,6 @@ public class EnnemyDescription
     public EnnemyDescription(string pName, TileSet pTileSet, float pSpeed, int pHp, int pCollisionDamage,
                              AIDescription pAIType, clsGunDescription pGunType)
     {
-        name = pName;
         tileSet = pTileSet;
         Speed = pSpeed;
         hp = pHp;

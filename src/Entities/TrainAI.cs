@@ -73,11 +73,6 @@ public class TrainAI : BonomeAI
         get { return m_wagons; }
     }
 
-    public List<TrainEvent> getEvents
-    {
-        get { return m_events; }
-    }
-
     private float getRadiusX()
     {
         return Math.Max(0.5f, m_desc.m_diametreWidth / 2);

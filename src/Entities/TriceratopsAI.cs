@@ -32,11 +32,6 @@ public class TriceratopsAI : BonomeAI
         m_lastY = pEnn.centreY;
     }
 
-    public State getState
-    {
-        get { return m_state; }
-    }
-
     public override void Think()
     {
         base.Think();

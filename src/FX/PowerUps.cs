@@ -10,7 +10,6 @@ public class PowerUpDescription
 {
     public const int POWER_UP_LAYER = 3;
 
-    protected GameData m_gameData;
     public TileSet tileSet;
     public int lifeTime;
     public SFXDescription popUpSfxDesc;
@@ -20,7 +19,6 @@ public class PowerUpDescription
 
     public PowerUpDescription(GameData pGameData, TileSet pTileSet, int pLifeTime, SFXDescription pPopUpSfxDesc)
     {
-        m_gameData = pGameData;
         tileSet = pTileSet;
         lifeTime = pLifeTime;
         popUpSfxDesc = pPopUpSfxDesc;

@@ -9,8 +9,6 @@ using Microsoft.Xna.Framework;
 /// </summary>
 public class SFX
 {
-    protected GameData m_gameData;
-
     public int layer;
     public SFXDescription sfxDesc;
 
@@ -39,7 +37,6 @@ public class SFX
     public SFX(GameData pGameData, int pLayer, SFXDescription pSfxDesc, float pX, float pY,
                int pLifeTime, int pFrameStart, int pRed, int pBlueAndGreen, float pScaling)
     {
-        m_gameData = pGameData;
         layer = pLayer;
         sfxDesc = pSfxDesc;
         x = pX;

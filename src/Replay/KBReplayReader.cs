@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.Input;
 
 /// <summary>
 /// Plays back a replay file written by KBWriter: each Poll (one per game tick) moves to the next
@@ -57,14 +55,6 @@ public class KBReplayReader : KeyBoardReader
         get { return m_header; }
     }
 
-    /// <summary>
-    /// True once every recorded frame has been played.
-    /// </summary>
-    public bool getIsFinished
-    {
-        get { return m_index >= m_frames.Count; }
-    }
-
     public bool Poll()
     {
         if (m_index < m_frames.Count)
@@ -86,10 +76,4 @@ public class KBReplayReader : KeyBoardReader
     public float getShootRad() { return current().shootRad; }
     public bool getIsShootingBoomerang() { return current().isShootingBoomerang; }
     public bool UsesMouse() { return current().usesMouse; }
-
-    // No key is ever pressed in a replay.
-    public PlayerIndex getPlayerIndexResponsibleForLastKeyPressEqualTrue() { return PlayerIndex.One; }
-    public Keys[] getPressedKeys() { return new Keys[0]; }
-    public bool Keypress(int Key) { return false; }
-    public bool hasAKeyPressed() { return false; }
 }

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.Input;
 
 /// <summary>
 /// Records the running game's input: wraps the live reader, and at each Poll (one per game tick)
@@ -11,7 +9,6 @@ using Microsoft.Xna.Framework.Input;
 /// </summary>
 public class KBWriter : KeyBoardReader
 {
-    private GameData m_gameData;
     private KeyBoardReader m_liveReader;
     private List<ReplayFrame> m_frames = new List<ReplayFrame>();
     private ReplayFrame m_current;
@@ -19,7 +16,6 @@ public class KBWriter : KeyBoardReader
 
     public KBWriter(GameData pGameData, KeyBoardReader pLiveReader, Level pLevel, int pSeed)
     {
-        m_gameData = pGameData;
         m_liveReader = pLiveReader;
         m_header = new ReplayDataSet(pLevel.Name, pLevel.Difficulty, pSeed, 0L, 0L, 0L);
     }
@@ -73,10 +69,4 @@ public class KBWriter : KeyBoardReader
     public float getShootRad() { return m_current.shootRad; }
     public bool getIsShootingBoomerang() { return m_current.isShootingBoomerang; }
     public bool UsesMouse() { return m_current.usesMouse; }
-
-    // Keys are not recorded: they answer live.
-    public PlayerIndex getPlayerIndexResponsibleForLastKeyPressEqualTrue() { return m_liveReader.getPlayerIndexResponsibleForLastKeyPressEqualTrue(); }
-    public Keys[] getPressedKeys() { return m_liveReader.getPressedKeys(); }
-    public bool Keypress(int Key) { return m_liveReader.Keypress(Key); }
-    public bool hasAKeyPressed() { return m_liveReader.hasAKeyPressed(); }
 }

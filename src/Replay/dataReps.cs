@@ -14,12 +14,10 @@ public class dataReps
     /// </summary>
     internal static readonly string[] LEVELS = { "ClassicFish", "ClassicSpider" };
 
-    private GameData m_gameData;
     private Dictionary<string, ReplayDataSet> m_headers = new Dictionary<string, ReplayDataSet>();
 
     public dataReps(GameData pGameData)
     {
-        m_gameData = pGameData;
         foreach (string level in LEVELS)
         {
             foreach (modConst.Difficulty difficulty in Enum.GetValues(typeof(modConst.Difficulty)))

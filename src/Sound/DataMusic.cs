@@ -74,21 +74,10 @@ public class MSCDesc
     }
 
     /// <summary>
-    /// Stops the music if this piece is the one playing.
-    /// </summary>
-    /// <summary>
     /// The factor of the piece that plays, applied when the music volume changes.
     /// </summary>
     public static float getVolumeFactor()
     {
         return m_volumeFactor;
-    }
-
-    public void StopSong()
-    {
-        if (m_current != this)
-            return;
-        MediaPlayer.Stop();
-        m_current = null;
     }
 }
