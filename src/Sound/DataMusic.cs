@@ -50,7 +50,6 @@ public class MSCDesc
     /// </summary>
     public void PlaySong(float pVolumeFactor)
     {
-        m_volumeFactor = pVolumeFactor;
         if (m_current == this && MediaPlayer.State == MediaState.Playing)
             return;
         if (!m_isLoaded)
@@ -67,6 +66,7 @@ public class MSCDesc
         }
         if (m_song == null)
             return;
+        m_volumeFactor = pVolumeFactor;
         MediaPlayer.IsRepeating = true;
         MediaPlayer.Volume = SNDDesc.getPowerMusicVolume() * pVolumeFactor;
         MediaPlayer.Play(m_song);
