@@ -186,6 +186,9 @@ public class ControlsMenu : Menu
     {
         // Poll must come first so every Keypress check below reads this frame's keyboard state.
         m_gameData.getRealKBReader.Poll();
+        // The other menus' reader is polled too, so the Escape that leaves this menu is not fresh
+        // to the parent menu on its first frame.
+        m_gameData.getAllGamePadsReader.Poll();
 
         if (!m_IsAwaitingKey)
         {

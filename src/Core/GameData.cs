@@ -215,7 +215,8 @@ public class GameData
     }
 
     /// <summary>
-    /// One game tick, in the order of DESIGN.md.
+    /// One game tick: spawns, hero, each enemy (AI, move, contact), bullets, boules, power-ups,
+    /// effects, sound and camera; then the end of the level (death or its end condition).
     /// </summary>
     public void TickGame()
     {

@@ -5,7 +5,7 @@ using Microsoft.Xna.Framework.Graphics;
 /// <summary>
 /// A level's death or success screen: the run is ranked, and its replay saved or not. Either way
 /// level select opens next, on the cell and difficulty that MenuItem_SaveReplay_ClickHandler
-/// chooses. A replay that ends offers only to go on.
+/// chooses. A replay or a lesson that ends offers only to go on: no lesson is saved.
 /// </summary>
 public class EndOfLevelMenu : ItemsMenu
 {
@@ -45,7 +45,7 @@ public class EndOfLevelMenu : ItemsMenu
         m_MenuItems.Clear();
         m_saveHandler = null;
         int vXCenter = RenderObject.GameXNA.getPreferredBackBufferWidth() / 2;
-        if (m_gameData.isReplay)
+        if (m_gameData.isReplay || m_gameData.CurrentLevel.getTutorialGameInterruptor != null)
         {
             m_MenuItems.Add(new MenuItem(m_gameData, new Vector2(vXCenter, FIRST_ITEM_Y), "Continue", new MenuItem_DontSaveReplay_ClickHandler()));
         }
@@ -63,8 +63,8 @@ public class EndOfLevelMenu : ItemsMenu
     /// <summary>
     /// Once an item has closed the menu the game ends and a background replay starts behind
     /// m_nextMenu. After "Don't Save" the save handler's next-level choice still runs, without
-    /// saving, so level select opens where it would after a save; after a replay the main menu
-    /// comes back.
+    /// saving, so level select opens where it would after a save; after a replay or a lesson the
+    /// main menu comes back.
     /// </summary>
     public override void HandleInput()
     {

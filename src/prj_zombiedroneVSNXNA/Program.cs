@@ -20,7 +20,7 @@ namespace prj_zombiedroneVSNXNA
     public bool isEyeCandy;
     private bool m_usesSmoothAlphaTransition;
 
-    public const bool ALWAYS_USE_SMOOTH_ALPHA_TRANSITION = true;
+    public const bool ALWAYS_USE_SMOOTH_ALPHA_TRANSITION = false;
     public const bool NEVER_USE_SMOOTH_ALPHA_TRANSITION = false;
 
     public SFXDescription(TileSet pTileSet, int pLayer, List<long> pTickToNextFrame,
@@ -36,7 +36,7 @@ namespace prj_zombiedroneVSNXNA
     }
     public bool UsesSmoothAlphaTransition
     {
-      get { return ALWAYS_USE_SMOOTH_ALPHA_TRANSITION || (!NEVER_USE_SMOOTH_ALPHA_TRANSITION && this.m_usesSmoothAlphaTransition); }
+      get { return this.m_usesSmoothAlphaTransition; }
     }
     /// <summary>
     /// Red 128 is the neutral base used by the tint scheme.

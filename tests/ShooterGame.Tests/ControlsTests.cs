@@ -39,7 +39,11 @@ namespace ShooterGame.Tests
             Assert.Equal(ControlScheme.MOUSE_KEY, gd.getControlScheme.keyMoveDown);
             Assert.Equal((int)Keys.S, gd.getControlScheme.keyshootRight);
 
-            step(gd, Keys.Escape);
+            // Escape held for a few frames, as a person presses it, lands on Options only.
+            Thread.Sleep(220);
+            Keyboard.SetKey((int)Keys.Escape, true);
+            Play.Frames(gd, 3);
+            Keyboard.SetKey((int)Keys.Escape, false);
             Assert.IsType<OptionsMenu>(gd.CurrentMenu);
             ControlScheme read = new GameData().getControlScheme;
             Assert.Equal((int)Keys.W, read.keyMoveRight);

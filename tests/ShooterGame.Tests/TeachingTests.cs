@@ -36,6 +36,20 @@ namespace ShooterGame.Tests
         }
 
         [Fact]
+        public void ALessonsEndMenuOnlyGoesOnAndSavesNoReplay()
+        {
+            GameData gd = PlayLevel.Start("TutorialClassicFish");
+            gd.getHero.ReduceHPWithNoEffect(10000);
+            Play.Frames(gd, 1);
+            Assert.IsType<EndOfLevelMenu>(gd.CurrentMenu);
+            System.Threading.Thread.Sleep(1050);
+            Play.Press(gd, Keys.Enter);
+            Play.Frames(gd, 1);
+            Assert.IsType<MainMenu>(gd.CurrentMenu);
+            Assert.Empty(System.IO.Directory.GetFiles(System.Windows.Forms.Application.StartupPath, "Tutorial*"));
+        }
+
+        [Fact]
         public void ALevelWithoutLessonIsNeverStopped()
         {
             GameData gd = PlayLevel.Start("ClassicFish");
