@@ -30,7 +30,7 @@ namespace ShooterGame.Tests
             foreach (string f in Directory.GetFiles(System.Windows.Forms.Application.StartupPath))
             {
                 string name = Path.GetFileName(f);
-                if (name == "Controls.xml" || name == "SoundConfig.xml" || name.StartsWith("Classic"))
+                if (name == "Controls.xml" || name == "SoundConfig.xml" || name.StartsWith("Classic") || name.StartsWith("Tutorial"))
                     File.Delete(f);
             }
             GameData gd = new GameData();
