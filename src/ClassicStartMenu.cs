@@ -123,6 +123,7 @@ public class ClassicStartMenu : Menu
         m_soleil4CacheOeil = null;
 
         m_timeSinceActivate = 0;
+        m_timeSinceSoleil4 = 0;
         m_isTransitionning = true;
         m_transitionTime = 0;
     }

@@ -250,9 +250,9 @@ public class ControlsMenu : Menu
             }
             else if (m_gameData.getRealKBReader.Keypress((int)Microsoft.Xna.Framework.Input.Keys.Down))
             {
-                // The cursor can reach the binding rows even when they are not drawn in controller
-                // mode.
-                if (m_tickAtLastInput + 2000000L < DateTime.Now.Ticks && m_CurrentPos < MENU_POS_SHOOT_UP)
+                // In controller mode the binding rows are not drawn, so the cursor stops at the
+                // last preset.
+                if (m_tickAtLastInput + 2000000L < DateTime.Now.Ticks && m_CurrentPos < (m_gameData.getControlScheme.useXBox ? MENU_POS_DEFAULT_MOUSE_RIGHT_HANDED : MENU_POS_SHOOT_UP))
                 {
                     m_tickAtLastInput = DateTime.Now.Ticks;
                     m_CurrentPos++;

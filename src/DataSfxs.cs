@@ -159,7 +159,7 @@ public class DataSfxs
 
         //TRICERATOPS
         m_TriceratopsCulDeathDesc = FactorySfxDescription.CreerTriceratopsCulDeathSfxDesc(pGameData);
-        m_TriceratopsEpauleDeathDesc = FactorySfxDescription.CreerTriceratopsCulDeathSfxDesc(pGameData);
+        m_TriceratopsEpauleDeathDesc = FactorySfxDescription.CreerTriceratopsEpauleDeathSfxDesc(pGameData);
         m_TriceratopsTeteDeathDesc = FactorySfxDescription.CreerTriceratopsTeteDeathSfxDesc(pGameData);
 
         //RAIL_ROAD

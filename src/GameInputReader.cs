@@ -125,15 +125,14 @@ public class GameInputReader : KeyBoardReader
     }
 
     /// <summary>
-    /// Up maps to short.MinValue here, so keyboard Y uses screen orientation rather than the
-    /// stick's up-positive axis.
+    /// Up maps to short.MaxValue here, like the stick's up-positive axis.
     /// </summary>
     private short getRawXBoxLeftThumbY()
     {
         if (m_kb.Keypress(m_gameData.getControlScheme.keyMoveUp))
-            return short.MinValue;
-        if (m_kb.Keypress(m_gameData.getControlScheme.keyMoveDown) )
             return short.MaxValue;
+        if (m_kb.Keypress(m_gameData.getControlScheme.keyMoveDown) )
+            return short.MinValue;
         return (short)(Controller.GP1.State.ThumbSticks.Left.Y * short.MaxValue);
     }
 
@@ -153,16 +152,16 @@ public class GameInputReader : KeyBoardReader
     }
 
     /// <summary>
-    /// Reads the up and down shoot keys for the Y axis, up as short.MinValue like the left stick.
+    /// Reads the up and down shoot keys for the Y axis, up as short.MaxValue like the left stick.
     /// </summary>
     private short getRawXBoxRightThumbY()
     {
         if (m_gameData.getControlScheme.UsesMouse == true)
             return 0;
         if (m_kb.Keypress(m_gameData.getControlScheme.keyshootUp))
-            return short.MinValue;
-        if (m_kb.Keypress(m_gameData.getControlScheme.keyshootDown))
             return short.MaxValue;
+        if (m_kb.Keypress(m_gameData.getControlScheme.keyshootDown))
+            return short.MinValue;
         return (short)(Controller.GP1.State.ThumbSticks.Right.Y * short.MaxValue);
     }
 
@@ -173,12 +172,11 @@ public class GameInputReader : KeyBoardReader
     /// </summary>
     private short getXBoxLeftThumbX()
     {
-        // The dead-zone test uses raw values that include keyboard overrides, but the value
-        // returned comes from the stick alone.
+        // The raw value includes the keyboard overrides, for the dead-zone test and the value alike.
         if (getXBoxLeftThumbIsInDeadZone())
             return 0;
         
-        short temp = (short)(Controller.GP1.State.ThumbSticks.Left.X * 32767);
+        short temp = getRawXBoxLeftThumbX();
         if (temp > 25000)
             temp = 25000;
         if (temp < -25000)
@@ -190,7 +188,7 @@ public class GameInputReader : KeyBoardReader
     {
         if (getXBoxLeftThumbIsInDeadZone())
             return 0;
-        short temp = (short)(Controller.GP1.State.ThumbSticks.Left.Y * 32767 );
+        short temp = getRawXBoxLeftThumbY();
         if (temp > 25000)
             temp = 25000;
         if (temp < -25000)
@@ -202,7 +200,7 @@ public class GameInputReader : KeyBoardReader
     {
         if (getXBoxRightThumbIsInDeadZone())
             return 0;
-        short temp = (short)(Controller.GP1.State.ThumbSticks.Right.X * 32767);
+        short temp = getRawXBoxRightThumbX();
         if (temp > 25000)
           temp = 25000;
         if (temp < -25000)
@@ -214,7 +212,7 @@ public class GameInputReader : KeyBoardReader
     {
         if (getXBoxRightThumbIsInDeadZone())
             return 0;
-        short temp = (short)(Controller.GP1.State.ThumbSticks.Right.Y * 32767);
+        short temp = getRawXBoxRightThumbY();
         if (temp > 25000)
             temp = 25000;
         if (temp < -25000)

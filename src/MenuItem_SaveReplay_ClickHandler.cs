@@ -168,7 +168,7 @@ public class MenuItem_SaveReplay_ClickHandler : IMenuClickHandler
             lRequiredXPosition = 0;
             lRequiredYPosition = 2;
         }
-        else if (lNextLevelsName == "AtomicFish")
+        else if (lNextLevelsName == "AtomicSpider")
         {
             lRequiredXPosition = 1;
             lRequiredYPosition = 2;

@@ -87,24 +87,24 @@ public class Gun
             // Diagonals use diagonalVelocity on both axes instead of velocity.
             case Orientation.UpRight:
 
-                float umX = (float)(deviation * Math.Cos(45));
-                float umY = (float)(deviation * Math.Cos(45));
+                float umX = (float)(deviation * Math.Cos(Math.PI / 4));
+                float umY = (float)(deviation * Math.Cos(Math.PI / 4));
                 velX = gunDesc.diagonalVelocity + umX;
                 velY = -gunDesc.diagonalVelocity + umY;
 
                 break;
             case Orientation.LeftUp:
 
-                float lum1 = (float)(deviation * Math.Cos(45));
-                float lum2 = (float)(-deviation * Math.Cos(45));
+                float lum1 = (float)(deviation * Math.Cos(Math.PI / 4));
+                float lum2 = (float)(-deviation * Math.Cos(Math.PI / 4));
                 velX = -gunDesc.diagonalVelocity + lum1;
                 velY = -gunDesc.diagonalVelocity + lum2;
 
                 break;
             case Orientation.RightDown:
 
-                float rulm1 = (float)(-deviation * Math.Cos(45));
-                float rulm2 = (float)(deviation * Math.Cos(45));
+                float rulm1 = (float)(-deviation * Math.Cos(Math.PI / 4));
+                float rulm2 = (float)(deviation * Math.Cos(Math.PI / 4));
 
 
 
@@ -114,8 +114,8 @@ public class Gun
                 break;
             case Orientation.DownLeft:
 
-                float drulm1 = (float)(deviation * Math.Cos(45));
-                float drulm2 = (float)(deviation * Math.Cos(45));
+                float drulm1 = (float)(deviation * Math.Cos(Math.PI / 4));
+                float drulm2 = (float)(deviation * Math.Cos(Math.PI / 4));
 
 
 

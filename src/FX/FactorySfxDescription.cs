@@ -210,6 +210,11 @@ public static class FactorySfxDescription
         return creerDebris(pGameData, "triceratopsCulDeath96_96");
     }
 
+    public static SFXDescription CreerTriceratopsEpauleDeathSfxDesc(GameData pGameData)
+    {
+        return creerDebris(pGameData, "triceratopsEpauleDeath96_96");
+    }
+
     public static SFXDescription CreerTriceratopsTeteDeathSfxDesc(GameData pGameData)
     {
         return creerDebris(pGameData, "triceratopsTeteDeath96_96");

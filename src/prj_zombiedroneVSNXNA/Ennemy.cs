@@ -106,7 +106,8 @@ namespace prj_zombiedroneVSNXNA
       float distY = this.centreY - m_gameData.getHero.centreY;
 
       float dist = (float)Math.Sqrt(distX * distX + distY * distY);
-      float facteurdroite = distX / dist;
+      // An enemy dying on the hero's centre is heard in the middle.
+      float facteurdroite = dist == 0 ? 0 : distX / dist;
       this.EnnDesc.m_deathSnd.PlaySound(1, facteurdroite);
     }
 

@@ -70,6 +70,17 @@ namespace ShooterGame.Tests
             clsOrientation o = new clsOrientation(Orientation.Radial);
             o.Radial = reader.getMoveRad();
             Assert.True(o.facteurX < -0.9f);
+
+            // With the controller chosen the binding rows are hidden: Down stops at the last
+            // preset, and Enter there takes it.
+            step(gd, Keys.Up);
+            step(gd, Keys.Enter);
+            Assert.True(gd.getControlScheme.useXBox);
+            for (int i = 0; i < ControlsMenu.MENU_POS_MOVE_DOWN; i++)
+                step(gd, Keys.Down);
+            step(gd, Keys.Enter);
+            Assert.False(gd.getControlScheme.useXBox);
+            Assert.True(gd.getControlScheme.UsesMouse);
         }
     }
 }

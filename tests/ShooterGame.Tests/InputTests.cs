@@ -75,8 +75,17 @@ namespace ShooterGame.Tests
             gd.getControlScheme.useXBox = true;
             gd.getControlScheme.setKey(12, (int)Keys.Up);
             gd.getControlScheme.setKey(10, (int)Keys.Down);
-            Assert.True(read(gd, Keys.Up).getIsShooting());
-            Assert.True(read(gd, Keys.Down).getIsShooting());
+            GameInputReader up = read(gd, Keys.Up);
+            Assert.True(up.getIsShooting());
+            Assert.True(direction(up.getShootRad()).facteurY < -0.9f);
+            GameInputReader down = read(gd, Keys.Down);
+            Assert.True(down.getIsShooting());
+            Assert.True(direction(down.getShootRad()).facteurY > 0.9f);
+            // The move keys stand in for the left stick: full strength, toward the key.
+            GameInputReader moveUp = read(gd, Keys.W);
+            Assert.True(moveUp.getMovePercentage() > 0.9f);
+            Assert.True(direction(moveUp.getMoveRad()).facteurY < -0.9f);
+            Assert.True(direction(read(gd, Keys.D).getMoveRad()).facteurX > 0.9f);
             GameInputReader idle = read(gd);
             Assert.False(idle.getIsShooting());
             Assert.False(idle.getIsMoving());

@@ -1,4 +1,6 @@
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
 
@@ -29,6 +31,33 @@ namespace ShooterGame.Tests
             Assert.Single(gd.getLivingEnnemies);
             Play.Frames(gd, 1);
             Assert.Equal(2, gd.getLivingEnnemies.Count);
+        }
+
+        private static int panel(ClassicStartMenu pMenu)
+        {
+            return (int)typeof(ClassicStartMenu).GetField("m_currentPanel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pMenu);
+        }
+
+        [Fact]
+        public void TheLoadingScreenShownAgainHoldsItsSunBurstForItsWholeTime()
+        {
+            GameData gd = Play.Start();
+            ClassicStartMenu start = new ClassicStartMenu(gd, null);
+            for (int pass = 0; pass < 2; pass++)
+            {
+                gd.CurrentMenu = start;
+                for (int i = 0; i < 2000 && panel(start) < 4; i++)
+                {
+                    Play.Press(gd, Keys.Enter);
+                    Thread.Sleep(5);
+                }
+                Assert.Equal(4, panel(start));
+                Play.Frames(gd, 100);
+                Assert.Equal(4, panel(start));
+                Play.Frames(gd, 20);
+                Assert.Equal(5, panel(start));
+                gd.CurrentMenu = null;
+            }
         }
 
         [Fact]
