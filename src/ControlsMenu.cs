@@ -68,15 +68,13 @@ public class ControlsMenu : Menu
 
     private void setDefaultKBLeft()
     {
-        // The numeric slots here are the same positions as the MENU_POS constants: 6 down, 7 left,
-        // 5 right, 8 up, 10 shoot down, 9 shoot right.
-        m_gameData.getControlScheme.setKey(6, 40);
-        m_gameData.getControlScheme.setKey(7, 37);
-        m_gameData.getControlScheme.setKey(5, 39);
-        m_gameData.getControlScheme.setKey(8, 38);
-        m_gameData.getControlScheme.setKey(10, 83);
+        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_DOWN, 40);
+        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_LEFT, 37);
+        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_RIGHT, 39);
+        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_UP, 38);
+        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_DOWN, 83);
         m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_LEFT, 65);
-        m_gameData.getControlScheme.setKey(9, 68);
+        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_RIGHT, 68);
         m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_UP, 87);
         m_gameData.getControlScheme.useXBox = false;
         m_gameData.getControlScheme.showOrHideMouse();
@@ -89,25 +87,25 @@ public class ControlsMenu : Menu
     private bool defaultKBLeftSelected()
     {
         return ((m_gameData.getControlScheme.useXBox == false)
-            && (m_gameData.getControlScheme.getKey(6) == 40)
-            && (m_gameData.getControlScheme.getKey(7) == 37)
-            && (m_gameData.getControlScheme.getKey(5) == 39)
-            && (m_gameData.getControlScheme.getKey(8) == 38)
-            && (m_gameData.getControlScheme.getKey(10) == 83)
+            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_DOWN) == 40)
+            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_LEFT) == 37)
+            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_RIGHT) == 39)
+            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_UP) == 38)
+            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_DOWN) == 83)
             && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_LEFT) == 65)
-            && (m_gameData.getControlScheme.getKey(9) == 68)
+            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_RIGHT) == 68)
             && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_UP) == 87));
     }
 
     private void setDefaultKBRight()
     {
-        m_gameData.getControlScheme.setKey(6, 83);
-        m_gameData.getControlScheme.setKey(7, 65);
-        m_gameData.getControlScheme.setKey(5, 68);
-        m_gameData.getControlScheme.setKey(8, 87);
-        m_gameData.getControlScheme.setKey(10, 40);
+        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_DOWN, 83);
+        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_LEFT, 65);
+        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_RIGHT, 68);
+        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_UP, 87);
+        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_DOWN, 40);
         m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_LEFT, 37);
-        m_gameData.getControlScheme.setKey(9, 39);
+        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_RIGHT, 39);
         m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_UP, 38);
         m_gameData.getControlScheme.useXBox = false;
         m_gameData.getControlScheme.showOrHideMouse();
@@ -116,27 +114,27 @@ public class ControlsMenu : Menu
     private bool defaultKBRightSelected()
     {
         return ((m_gameData.getControlScheme.useXBox == false) &&
-            (m_gameData.getControlScheme.getKey(6) == 83)
-            && (m_gameData.getControlScheme.getKey(7) == 65) 
-            && (m_gameData.getControlScheme.getKey(5) == 68)
-            && (m_gameData.getControlScheme.getKey(8) == 87)
-            && (m_gameData.getControlScheme.getKey(10) == 40) 
+            (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_DOWN) == 83)
+            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_LEFT) == 65) 
+            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_RIGHT) == 68)
+            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_UP) == 87)
+            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_DOWN) == 40) 
             && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_LEFT) == 37)
-            && (m_gameData.getControlScheme.getKey(9) == 39) 
+            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_RIGHT) == 39) 
             && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_UP) == 38));
     }
 
     private void setDefaultMSLeft()
     {
-        m_gameData.getControlScheme.setKey(6, 40);
-        m_gameData.getControlScheme.setKey(7, 37);
-        m_gameData.getControlScheme.setKey(5, 39);
-        m_gameData.getControlScheme.setKey(8, 38);
+        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_DOWN, 40);
+        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_LEFT, 37);
+        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_RIGHT, 39);
+        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_UP, 38);
         // -222 is the value this menu stores and checks for a mouse binding, so all four shoot
         // directions go to the mouse.
-        m_gameData.getControlScheme.setKey(10, -222);
+        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_DOWN, -222);
         m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_LEFT, -222);
-        m_gameData.getControlScheme.setKey(9, -222);
+        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_RIGHT, -222);
         m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_UP, -222);
         m_gameData.getControlScheme.useXBox = false;
         m_gameData.getControlScheme.showOrHideMouse();
@@ -145,25 +143,25 @@ public class ControlsMenu : Menu
     private bool defaultMSLeftSelected()
     {
         return ((m_gameData.getControlScheme.useXBox == false)
-            && (m_gameData.getControlScheme.getKey(6) == 40) 
-            && (m_gameData.getControlScheme.getKey(7) == 37) 
-            && (m_gameData.getControlScheme.getKey(5) == 39) 
-            && (m_gameData.getControlScheme.getKey(8) == 38)
-            && (m_gameData.getControlScheme.getKey(10) == -222)
+            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_DOWN) == 40) 
+            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_LEFT) == 37) 
+            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_RIGHT) == 39) 
+            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_UP) == 38)
+            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_DOWN) == -222)
             && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_LEFT) == -222) 
-            && (m_gameData.getControlScheme.getKey(9) == -222)
+            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_RIGHT) == -222)
             && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_UP) == -222));
     }
 
     private void setDefaultMSRight()
     {
-        m_gameData.getControlScheme.setKey(6, 83);
-        m_gameData.getControlScheme.setKey(7, 65);
-        m_gameData.getControlScheme.setKey(5, 68);
-        m_gameData.getControlScheme.setKey(8, 87);
-        m_gameData.getControlScheme.setKey(10, -222);
+        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_DOWN, 83);
+        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_LEFT, 65);
+        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_RIGHT, 68);
+        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_UP, 87);
+        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_DOWN, -222);
         m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_LEFT, -222);
-        m_gameData.getControlScheme.setKey(9, -222);
+        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_RIGHT, -222);
         m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_UP, -222);
         m_gameData.getControlScheme.useXBox = false;
         m_gameData.getControlScheme.showOrHideMouse();
@@ -172,13 +170,13 @@ public class ControlsMenu : Menu
     private bool defaultMSRightSelected()
     {
         return ((m_gameData.getControlScheme.useXBox == false)
-            && (m_gameData.getControlScheme.getKey(6) == 83)
-            && (m_gameData.getControlScheme.getKey(7) == 65) 
-            && (m_gameData.getControlScheme.getKey(5) == 68) 
-            && (m_gameData.getControlScheme.getKey(8) == 87) 
-            && (m_gameData.getControlScheme.getKey(10) == -222)
+            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_DOWN) == 83)
+            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_LEFT) == 65) 
+            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_RIGHT) == 68) 
+            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_UP) == 87) 
+            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_DOWN) == -222)
             && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_LEFT) == -222)
-            && (m_gameData.getControlScheme.getKey(9) == -222) 
+            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_RIGHT) == -222) 
             && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_UP) == -222));
     }
 
@@ -452,7 +450,7 @@ public class ControlsMenu : Menu
 
         if (lKey == -222)
             lText += "Mouse";
-        else if (pPos >= 5)
+        else if (pPos >= MENU_POS_MOVE_RIGHT)
             lText += ((Microsoft.Xna.Framework.Input.Keys)lKey).ToString();
 
         return lText;
