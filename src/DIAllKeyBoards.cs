@@ -15,7 +15,7 @@ public class DIAllKeyBoards : KeyBoardReader
 {
 
     /// <summary>
-    /// Kept as a field, but the methods shown never read or write it.
+    /// Kept as a field, but no method reads or writes it.
     /// </summary>
     private PlayerIndex m_resp;
 
