@@ -294,13 +294,13 @@ public class MenuItem
                 m_posContourTopLeft.X, m_posContourTopLeft.Y, m_tSetMenuContour.GetTile(0, 0).
                 getPixelRectangle, m_scaling, m_scaling, 128,
                 128, 128,
-                (byte)(alphaModifier), 0, m_rotCenterTopLeft);
+                alphaModifier, 0, m_rotCenterTopLeft);
 
             // Bottom-right half uses the same tile turned by pi so the two halves frame the text.
             RenderObject.RenderObj.DrawSpriteFixed(
                 m_posContourBottomRight.X, m_posContourBottomRight.Y,
                 m_tSetMenuContour.GetTile(0, 0).getPixelRectangle, m_scaling, m_scaling, 128,
-                128, 128, (byte)(alphaModifier), 3.1415926f, m_rotCenterBottomRight);
+                128, 128, alphaModifier, 3.1415926f, m_rotCenterBottomRight);
 
             RenderObject.RenderObj.DrawTextEntoure(new Vector2(m_posTexteX, m_posTexteY),
                 m_text, Menu.SELECTED_MENU_ITEM_TEXTCOLOR, Color.Black);
@@ -314,14 +314,14 @@ public class MenuItem
                 m_tSetMenuContour.GetTile(0, 0).getPixelRectangle, m_scaling, m_scaling, (byte)(
                 128 + m_isSelectedValue),
                 (byte)(128 + m_isSelectedValue), (byte)(128 + m_isSelectedValue),
-                (byte)(alphaModifier), 0, m_rotCenterTopLeft);
+                alphaModifier, 0, m_rotCenterTopLeft);
 
             RenderObject.RenderObj.DrawSpriteFixed(
                 m_posContourBottomRight.X, m_posContourBottomRight.Y,
                 m_tSetMenuContour.GetTile(0, 0).getPixelRectangle, m_scaling, m_scaling, (byte)(
                 128 + m_isSelectedValue),
                 (byte)(128 + m_isSelectedValue), (byte)(128 + m_isSelectedValue),
-                (byte)(alphaModifier), 3.1415926f, m_rotCenterBottomRight);
+                alphaModifier, 3.1415926f, m_rotCenterBottomRight);
 
             RenderObject.RenderObj.DrawTextEntoure(new Vector2(m_posTexteX, m_posTexteY), m_text, Color.Gray, Color.Black);
         }
