@@ -119,9 +119,9 @@ public class MenuItem
         {
             // Centres the text on m_positionCentre, e.g. a 120x20 string at (640, 300) is drawn
             // from (580, 290).
-            Vector2 text = RenderObject.GameXNA.m_font.MeasureString(m_text);
-            m_posTexteX = (int)(m_positionCentre.X - text.X / 2);
-            m_posTexteY = (int)(m_positionCentre.Y - text.Y / 2);
+            Vector2 textSize = RenderObject.GameXNA.m_font.MeasureString(m_text);
+            m_posTexteX = (int)(m_positionCentre.X - textSize.X / 2);
+            m_posTexteY = (int)(m_positionCentre.Y - textSize.Y / 2);
         }
     }
 
