@@ -51,10 +51,6 @@ public class MenuItem
     private string m_text;
     private IMenuClickHandler m_handler;
 
-    /// <summary>
-    /// Also steps by interieurPartCount, so the 12-per-frame step changes if the part count
-    /// changes.
-    /// </summary>
     private int m_MouseOverValue; // interpolation de 0 à 150 (avance de 12 par 12) du degradé de couleur quand le pointeur de souris est dessus
     private int m_isSelectedValue; // interpolation de O à 150 (avance de 12 par 12) du degradé de couleur quand le pointeur est en phase d'affichage
     private TileSet m_tSetMenuContour;
@@ -218,7 +214,7 @@ public class MenuItem
         initPositions();
         if (isMouseOver())
         {
-            m_MouseOverValue += interieurPartCount;
+            m_MouseOverValue += 12;
             if (m_MouseOverValue > 150)
             {
                 m_MouseOverValue = 150;
@@ -226,7 +222,7 @@ public class MenuItem
         }
         else
         {
-            m_MouseOverValue -= interieurPartCount;
+            m_MouseOverValue -= 12;
             if (m_MouseOverValue < 0)
             {
                 m_MouseOverValue = 0;
@@ -284,7 +280,7 @@ public class MenuItem
 
         if (pIsSelected)
         {
-            m_isSelectedValue += interieurPartCount;
+            m_isSelectedValue += 12;
             if (m_isSelectedValue > 150)
             {
                 m_isSelectedValue = 150;
