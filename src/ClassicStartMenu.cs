@@ -378,7 +378,7 @@ public class ClassicStartMenu : Menu
 
             // Cycles back frames 0, 1, 2 every 10 ticks over a 30-tick period; newIndex is the
             // next frame, wrapping after 2.
-            int backIndex = (int)System.Math.Floor(m_timeSinceActivate % TRANSITION_DURATION / 10f);
+            int backIndex = (int)System.Math.Floor(m_timeSinceActivate % 30 / 10f);
             int newIndex = backIndex + 1;
             if (newIndex == 3)
             {
