@@ -51,8 +51,7 @@ public class MenuItem_SaveReplay_ClickHandler : IMenuClickHandler
         String lNextLevelsName;
         modConst.Difficulty lNextLevelsDifficulty = modConst.Difficulty.Easy;
 
-        Level lPendingNextLevel;
-        lPendingNextLevel = pGameData.CurrentLevel;
+        Level lPendingNextLevel = pGameData.CurrentLevel;
 
         bool dontUnlockHard = false;
 
