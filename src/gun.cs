@@ -57,7 +57,7 @@ public class Gun
     {
         // Deviation lies between -focus/2 and +focus/2 when Rnd returns values in [0,1). For
         // example, focus 0.2 gives a sideways spread of ±0.1. A focus of 0 shoots straight.
-        float deviation = gunDesc.focus / 2 - ((float)modConst.Rnd() * gunDesc.focus);
+        float deviation = gunDesc.focus / 2 - (modConst.Rnd() * gunDesc.focus);
         float velX = 0;
         float velY = 0;
 
@@ -130,8 +130,8 @@ public class Gun
                 // its length follows theirs.
                 Vector2 nvect = new Vector2(m_owner.m_GunOrientation.facteurX, m_owner.m_GunOrientation.facteurY);
                 nvect.Normalize();
-                float radFocusX = (float)(deviation * nvect.Y);
-                float radFocusY = (float)(deviation * -nvect.X);
+                float radFocusX = deviation * nvect.Y;
+                float radFocusY = deviation * -nvect.X;
                 velX = gunDesc.velocity * m_owner.m_GunOrientation.facteurX + radFocusX;
                 velY = gunDesc.velocity * m_owner.m_GunOrientation.facteurY + radFocusY;
                 break;
@@ -198,8 +198,8 @@ public class Gun
         }
         // The gun offset is in pixels and the owner's centre is in tiles of 48 pixels. For
         // example, an offset of 24 px gives 0.5 tile.
-        float gunPosX = (float)GunPosOffSetPixelLocation.x / 48f;
-        float gunPosY = (float)GunPosOffSetPixelLocation.y / 48f;
+        float gunPosX = GunPosOffSetPixelLocation.x / 48f;
+        float gunPosY = GunPosOffSetPixelLocation.y / 48f;
 
         Shoot(m_owner.centreX + gunPosX, m_owner.centreY + gunPosY);
 
