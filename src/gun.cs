@@ -87,40 +87,40 @@ public class Gun
             // Diagonals use diagonalVelocity on both axes instead of velocity.
             case Orientation.UpRight:
 
-                float umX = (float)(deviation * Math.Cos(Math.PI / 4));
-                float umY = (float)(deviation * Math.Cos(Math.PI / 4));
-                velX = gunDesc.diagonalVelocity + umX;
-                velY = -gunDesc.diagonalVelocity + umY;
+                float upRightFocusX = (float)(deviation * Math.Cos(Math.PI / 4));
+                float upRightFocusY = (float)(deviation * Math.Cos(Math.PI / 4));
+                velX = gunDesc.diagonalVelocity + upRightFocusX;
+                velY = -gunDesc.diagonalVelocity + upRightFocusY;
 
                 break;
             case Orientation.LeftUp:
 
-                float lum1 = (float)(deviation * Math.Cos(Math.PI / 4));
-                float lum2 = (float)(-deviation * Math.Cos(Math.PI / 4));
-                velX = -gunDesc.diagonalVelocity + lum1;
-                velY = -gunDesc.diagonalVelocity + lum2;
+                float leftUpFocusX = (float)(deviation * Math.Cos(Math.PI / 4));
+                float leftUpFocusY = (float)(-deviation * Math.Cos(Math.PI / 4));
+                velX = -gunDesc.diagonalVelocity + leftUpFocusX;
+                velY = -gunDesc.diagonalVelocity + leftUpFocusY;
 
                 break;
             case Orientation.RightDown:
 
-                float rulm1 = (float)(-deviation * Math.Cos(Math.PI / 4));
-                float rulm2 = (float)(deviation * Math.Cos(Math.PI / 4));
+                float rightDownFocusX = (float)(-deviation * Math.Cos(Math.PI / 4));
+                float rightDownFocusY = (float)(deviation * Math.Cos(Math.PI / 4));
 
 
 
-                velX = gunDesc.diagonalVelocity + rulm1;
-                velY = gunDesc.diagonalVelocity + rulm2;
+                velX = gunDesc.diagonalVelocity + rightDownFocusX;
+                velY = gunDesc.diagonalVelocity + rightDownFocusY;
 
                 break;
             case Orientation.DownLeft:
 
-                float drulm1 = (float)(deviation * Math.Cos(Math.PI / 4));
-                float drulm2 = (float)(deviation * Math.Cos(Math.PI / 4));
+                float downLeftFocusX = (float)(deviation * Math.Cos(Math.PI / 4));
+                float downLeftFocusY = (float)(deviation * Math.Cos(Math.PI / 4));
 
 
 
-                velX = -gunDesc.diagonalVelocity + drulm1;
-                velY = gunDesc.diagonalVelocity + drulm2;
+                velX = -gunDesc.diagonalVelocity + downLeftFocusX;
+                velY = gunDesc.diagonalVelocity + downLeftFocusY;
 
                 break;
             case Orientation.Radial:
