@@ -61,7 +61,7 @@ public class SpiderAI : BonomeAI
         m_age++;
 
         // Walking: the legs alternate; standing: legs at rest.
-        m_enn.Frame = m_enn.m_Is_Moving ? (int)(m_age / LEG_TICKS % 2) : 0;
+        m_enn.Frame = m_enn.m_Is_Moving ? m_age / LEG_TICKS % 2 : 0;
 
         if (m_age % m_spawnPeriod == 0)
             layLittleSpider();
