@@ -207,11 +207,10 @@ public static class EnnemiDescriptionFactory
     /// </summary>
     public static EnnemyDescription CreerEnnDescAbeille(GameData gd)
     {
-        EnnemyDescription d = creer(gd, "Abeille", "abeille55_36", modConst.Difficulty.Medium,
+        return creer(gd, "Abeille", "abeille55_36", modConst.Difficulty.Medium,
             0.04f, 20, 1, new AbeilleAIDescription(), null,
             gd.dataSnd.SND_Enn_Bee_Buzz, gd.dataSnd.SND_Enn_DragonFly_Die, gd.dataSnd.SND_Enn_DragonFly_Hurt_Hero,
             gd.dataSfxs.getSangRapideSFXDescription, gd.dataSfxs.getSangRapideSFXDescription);
-        return d;
     }
 
     /// <summary>
@@ -229,11 +228,10 @@ public static class EnnemiDescriptionFactory
 
     public static EnnemyDescription CreerEnnDescPlante(GameData gd)
     {
-        EnnemyDescription d = creer(gd, "Plante", "plante32_32", modConst.Difficulty.Medium,
+        return creer(gd, "Plante", "plante32_32", modConst.Difficulty.Medium,
             0.05f, 10, 1, new BonomeAIDescription(), null,
             gd.dataSnd.SND_Enn_Plant_Pop, gd.dataSnd.SND_Enn_Plant_Die, null,
             gd.dataSfxs.getSangRapideSFXDescription, gd.dataSfxs.getSangRapideSFXDescription);
-        return d;
     }
 
     private static EnnemyDescription creerLibelule(GameData gd, string pName, modConst.Difficulty pDifficulty)
@@ -406,11 +404,10 @@ public static class EnnemiDescriptionFactory
     /// </summary>
     public static EnnemyDescription CreerEnnDescCiblePourTrain(GameData gd)
     {
-        EnnemyDescription d = creer(gd, "CiblePourTrain", "ciblePourTrain48_48", modConst.Difficulty.Medium,
+        return creer(gd, "CiblePourTrain", "ciblePourTrain48_48", modConst.Difficulty.Medium,
             0f, 100, 0, new BonomeAIDescription(), null,
             gd.dataSnd.SND_Enn_Truck_Pop, gd.dataSnd.SND_Enn_Truck_Die, null,
             gd.dataSfxs.getSangMetalSFXDescription, gd.dataSfxs.getTrainWagonHeadDeathSFXDesc);
-        return d;
     }
 
     #endregion
