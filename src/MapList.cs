@@ -45,10 +45,9 @@ public class MapList : ArrayList
     /// <summary>
     /// Returns the index the map was stored at, as ArrayList.Add does.
     /// </summary>
-    public int Add(Map MapEditor)
+    public int Add(Map map)
     {
         // Add to ArrayList object
-        int iMapEditor = base.Add(MapEditor);
-        return iMapEditor;
+        return base.Add(map);
     }
 }
