@@ -66,7 +66,7 @@ public class RedBlueStyleHealthBar : IHealthBar
         else
         {
             // Rage is scaled against a fixed 5000, so a rage of 2500 fills half the bar.
-            percent = m_gameData.getHero.currentRage / 5000f; 
+            percent = (float)m_gameData.getHero.currentRage / Hero.MAX_RAGE; 
         }
 
         // Le cadre rouge que j'appelle une ligne
