@@ -119,7 +119,7 @@ namespace RenderObject
     {
         private static Color tint(byte pR, byte pG, byte pB, byte pA)
         {
-            return new Color(Math.Min(255, pR * 2), Math.Min(255, pG * 2), Math.Min(255, pB * 2), (int)pA);
+            return new Color(Math.Min(255, pR * 2), Math.Min(255, pG * 2), Math.Min(255, pB * 2), pA);
         }
 
         public static void DrawSpriteFixed(float pX, float pY, Rectangle pSrc, float pScaleX, float pScaleY,
@@ -137,7 +137,7 @@ namespace RenderObject
 
         public static void DrawColoredRectangle(Rectangle pDest, Texture2D pTexture, byte pAlpha)
         {
-            GameXNA.getSpriteBatch().Draw(pTexture, pDest, new Color(255, 255, 255, (int)pAlpha));
+            GameXNA.getSpriteBatch().Draw(pTexture, pDest, new Color(255, 255, 255, pAlpha));
         }
 
         public static void DrawColoredRectangle(Rectangle pDest, Texture2D pTexture, byte pAlpha, byte pR, byte pG, byte pB)
