@@ -264,7 +264,7 @@ public class GameData
             }
             else
             {
-                CurrentMenu = m_hero.isAlive ? (Menu)m_currentLevel.successMenu : m_currentLevel.deathMenu;
+                CurrentMenu = m_hero.isAlive ? m_currentLevel.successMenu : m_currentLevel.deathMenu;
             }
         }
     }
