@@ -65,7 +65,7 @@ public class RedBlueStyleHealthBar : IHealthBar
         }
         else
         {
-            // Rage is scaled against a fixed 5000, so a rage of 2500 fills half the bar.
+            // Rage is scaled against Hero.MAX_RAGE (5000), so a rage of 2500 fills half the bar.
             percent = (float)m_gameData.getHero.currentRage / Hero.MAX_RAGE; 
         }
 
