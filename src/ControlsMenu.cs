@@ -1,5 +1,6 @@
 using System;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
 using RenderObject;
 
 /// <summary>
@@ -68,14 +69,14 @@ public class ControlsMenu : Menu
 
     private void setDefaultKBLeft()
     {
-        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_DOWN, 40);
-        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_LEFT, 37);
-        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_RIGHT, 39);
-        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_UP, 38);
-        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_DOWN, 83);
-        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_LEFT, 65);
-        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_RIGHT, 68);
-        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_UP, 87);
+        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_DOWN, (int)Keys.Down);
+        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_LEFT, (int)Keys.Left);
+        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_RIGHT, (int)Keys.Right);
+        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_UP, (int)Keys.Up);
+        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_DOWN, (int)Keys.S);
+        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_LEFT, (int)Keys.A);
+        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_RIGHT, (int)Keys.D);
+        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_UP, (int)Keys.W);
         m_gameData.getControlScheme.useXBox = false;
         m_gameData.getControlScheme.showOrHideMouse();
     }
@@ -87,26 +88,26 @@ public class ControlsMenu : Menu
     private bool defaultKBLeftSelected()
     {
         return ((m_gameData.getControlScheme.useXBox == false)
-            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_DOWN) == 40)
-            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_LEFT) == 37)
-            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_RIGHT) == 39)
-            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_UP) == 38)
-            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_DOWN) == 83)
-            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_LEFT) == 65)
-            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_RIGHT) == 68)
-            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_UP) == 87));
+            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_DOWN) == (int)Keys.Down)
+            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_LEFT) == (int)Keys.Left)
+            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_RIGHT) == (int)Keys.Right)
+            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_UP) == (int)Keys.Up)
+            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_DOWN) == (int)Keys.S)
+            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_LEFT) == (int)Keys.A)
+            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_RIGHT) == (int)Keys.D)
+            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_UP) == (int)Keys.W));
     }
 
     private void setDefaultKBRight()
     {
-        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_DOWN, 83);
-        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_LEFT, 65);
-        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_RIGHT, 68);
-        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_UP, 87);
-        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_DOWN, 40);
-        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_LEFT, 37);
-        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_RIGHT, 39);
-        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_UP, 38);
+        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_DOWN, (int)Keys.S);
+        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_LEFT, (int)Keys.A);
+        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_RIGHT, (int)Keys.D);
+        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_UP, (int)Keys.W);
+        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_DOWN, (int)Keys.Down);
+        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_LEFT, (int)Keys.Left);
+        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_RIGHT, (int)Keys.Right);
+        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_UP, (int)Keys.Up);
         m_gameData.getControlScheme.useXBox = false;
         m_gameData.getControlScheme.showOrHideMouse();
     }
@@ -114,28 +115,27 @@ public class ControlsMenu : Menu
     private bool defaultKBRightSelected()
     {
         return ((m_gameData.getControlScheme.useXBox == false) &&
-            (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_DOWN) == 83)
-            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_LEFT) == 65) 
-            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_RIGHT) == 68)
-            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_UP) == 87)
-            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_DOWN) == 40) 
-            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_LEFT) == 37)
-            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_RIGHT) == 39) 
-            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_UP) == 38));
+            (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_DOWN) == (int)Keys.S)
+            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_LEFT) == (int)Keys.A) 
+            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_RIGHT) == (int)Keys.D)
+            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_UP) == (int)Keys.W)
+            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_DOWN) == (int)Keys.Down) 
+            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_LEFT) == (int)Keys.Left)
+            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_RIGHT) == (int)Keys.Right) 
+            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_UP) == (int)Keys.Up));
     }
 
     private void setDefaultMSLeft()
     {
-        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_DOWN, 40);
-        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_LEFT, 37);
-        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_RIGHT, 39);
-        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_UP, 38);
-        // -222 is the value this menu stores and checks for a mouse binding, so all four shoot
-        // directions go to the mouse.
-        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_DOWN, -222);
-        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_LEFT, -222);
-        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_RIGHT, -222);
-        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_UP, -222);
+        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_DOWN, (int)Keys.Down);
+        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_LEFT, (int)Keys.Left);
+        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_RIGHT, (int)Keys.Right);
+        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_UP, (int)Keys.Up);
+        // All four shoot directions go to the mouse.
+        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_DOWN, ControlScheme.MOUSE_KEY);
+        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_LEFT, ControlScheme.MOUSE_KEY);
+        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_RIGHT, ControlScheme.MOUSE_KEY);
+        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_UP, ControlScheme.MOUSE_KEY);
         m_gameData.getControlScheme.useXBox = false;
         m_gameData.getControlScheme.showOrHideMouse();
     }
@@ -143,26 +143,26 @@ public class ControlsMenu : Menu
     private bool defaultMSLeftSelected()
     {
         return ((m_gameData.getControlScheme.useXBox == false)
-            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_DOWN) == 40) 
-            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_LEFT) == 37) 
-            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_RIGHT) == 39) 
-            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_UP) == 38)
-            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_DOWN) == -222)
-            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_LEFT) == -222) 
-            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_RIGHT) == -222)
-            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_UP) == -222));
+            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_DOWN) == (int)Keys.Down) 
+            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_LEFT) == (int)Keys.Left) 
+            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_RIGHT) == (int)Keys.Right) 
+            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_UP) == (int)Keys.Up)
+            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_DOWN) == ControlScheme.MOUSE_KEY)
+            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_LEFT) == ControlScheme.MOUSE_KEY) 
+            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_RIGHT) == ControlScheme.MOUSE_KEY)
+            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_UP) == ControlScheme.MOUSE_KEY));
     }
 
     private void setDefaultMSRight()
     {
-        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_DOWN, 83);
-        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_LEFT, 65);
-        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_RIGHT, 68);
-        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_UP, 87);
-        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_DOWN, -222);
-        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_LEFT, -222);
-        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_RIGHT, -222);
-        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_UP, -222);
+        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_DOWN, (int)Keys.S);
+        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_LEFT, (int)Keys.A);
+        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_RIGHT, (int)Keys.D);
+        m_gameData.getControlScheme.setKey(MENU_POS_MOVE_UP, (int)Keys.W);
+        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_DOWN, ControlScheme.MOUSE_KEY);
+        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_LEFT, ControlScheme.MOUSE_KEY);
+        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_RIGHT, ControlScheme.MOUSE_KEY);
+        m_gameData.getControlScheme.setKey(MENU_POS_SHOOT_UP, ControlScheme.MOUSE_KEY);
         m_gameData.getControlScheme.useXBox = false;
         m_gameData.getControlScheme.showOrHideMouse();
     }
@@ -170,14 +170,14 @@ public class ControlsMenu : Menu
     private bool defaultMSRightSelected()
     {
         return ((m_gameData.getControlScheme.useXBox == false)
-            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_DOWN) == 83)
-            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_LEFT) == 65) 
-            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_RIGHT) == 68) 
-            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_UP) == 87) 
-            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_DOWN) == -222)
-            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_LEFT) == -222)
-            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_RIGHT) == -222) 
-            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_UP) == -222));
+            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_DOWN) == (int)Keys.S)
+            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_LEFT) == (int)Keys.A) 
+            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_RIGHT) == (int)Keys.D) 
+            && (m_gameData.getControlScheme.getKey(MENU_POS_MOVE_UP) == (int)Keys.W) 
+            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_DOWN) == ControlScheme.MOUSE_KEY)
+            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_LEFT) == ControlScheme.MOUSE_KEY)
+            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_RIGHT) == ControlScheme.MOUSE_KEY) 
+            && (m_gameData.getControlScheme.getKey(MENU_POS_SHOOT_UP) == ControlScheme.MOUSE_KEY));
     }
 
     public override void HandleInput()
@@ -303,12 +303,12 @@ public class ControlsMenu : Menu
             {
                 //if the mouse has already been assigned to a keyscheme posit
                 //ion then swap it with whatever key/button is already assigned here
-                if(m_gameData.getControlScheme.getKeyPos(-222) != -1)
-                    m_gameData.getControlScheme.setKey(m_gameData.getControlScheme.getKeyPos(-222), m_gameData.getControlScheme.getKey(m_CurrentPos));
+                if(m_gameData.getControlScheme.getKeyPos(ControlScheme.MOUSE_KEY) != -1)
+                    m_gameData.getControlScheme.setKey(m_gameData.getControlScheme.getKeyPos(ControlScheme.MOUSE_KEY), m_gameData.getControlScheme.getKey(m_CurrentPos));
 
                 // A click binds the mouse here, and any slot that held the mouse takes this slot's
                 // old binding, so the mouse stays in one slot.
-                m_gameData.getControlScheme.setKey(m_CurrentPos, -222);
+                m_gameData.getControlScheme.setKey(m_CurrentPos, ControlScheme.MOUSE_KEY);
 
                 //now move down to the next menu position
                 if (m_CurrentPos < MENU_POS_SHOOT_UP)
@@ -448,7 +448,7 @@ public class ControlsMenu : Menu
 
         int lKey = m_gameData.getControlScheme.getKey(pPos);
 
-        if (lKey == -222)
+        if (lKey == ControlScheme.MOUSE_KEY)
             lText += "Mouse";
         else if (pPos >= MENU_POS_MOVE_RIGHT)
             lText += ((Microsoft.Xna.Framework.Input.Keys)lKey).ToString();
