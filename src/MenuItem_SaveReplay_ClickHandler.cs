@@ -51,58 +51,58 @@ public class MenuItem_SaveReplay_ClickHandler : IMenuClickHandler
         String lNextLevelsName;
         modConst.Difficulty lNextLevelsDifficulty = modConst.Difficulty.Easy;
 
-        Level lPendingNextLevel = pGameData.CurrentLevel;
+        Level lFinishedLevel = pGameData.CurrentLevel;
 
         bool dontUnlockHard = false;
 
         // dontUnlockHard is always false here, so this branch is never taken and BossTrain goes by
         // the later checks.
-        if (lPendingNextLevel.Name == "BossTrain" && dontUnlockHard != false)
+        if (lFinishedLevel.Name == "BossTrain" && dontUnlockHard != false)
         {
-            lNextLevelsName = lPendingNextLevel.Name;
+            lNextLevelsName = lFinishedLevel.Name;
 
-            if (lPendingNextLevel.EndOfLevelCondition.isOver())
+            if (lFinishedLevel.EndOfLevelCondition.isOver())
             {
-                if (lPendingNextLevel.Difficulty == modConst.Difficulty.Easy)
+                if (lFinishedLevel.Difficulty == modConst.Difficulty.Easy)
                     lNextLevelsDifficulty = modConst.Difficulty.Medium;
-                if (lPendingNextLevel.Difficulty == modConst.Difficulty.Medium)
+                if (lFinishedLevel.Difficulty == modConst.Difficulty.Medium)
                     lNextLevelsDifficulty = modConst.Difficulty.Hard;
-                if (lPendingNextLevel.Difficulty == modConst.Difficulty.Hard)
+                if (lFinishedLevel.Difficulty == modConst.Difficulty.Hard)
                     lNextLevelsDifficulty = modConst.Difficulty.Hard;
             }
             else
             {
-                lNextLevelsDifficulty = lPendingNextLevel.Difficulty;
+                lNextLevelsDifficulty = lFinishedLevel.Difficulty;
             }
         }
-        else if (lPendingNextLevel.Name == "Spider")
+        else if (lFinishedLevel.Name == "Spider")
         {
-            lNextLevelsName = lPendingNextLevel.Name;
-            if (lPendingNextLevel.EndOfLevelCondition.isOver())
+            lNextLevelsName = lFinishedLevel.Name;
+            if (lFinishedLevel.EndOfLevelCondition.isOver())
             {
-                if (lPendingNextLevel.Difficulty == modConst.Difficulty.Easy)
+                if (lFinishedLevel.Difficulty == modConst.Difficulty.Easy)
                     lNextLevelsDifficulty = modConst.Difficulty.Medium;
-                if (lPendingNextLevel.Difficulty == modConst.Difficulty.Medium)
+                if (lFinishedLevel.Difficulty == modConst.Difficulty.Medium)
                     lNextLevelsDifficulty = modConst.Difficulty.Hard;
                 // Spider can step up to Extreme.
-                if (lPendingNextLevel.Difficulty == modConst.Difficulty.Hard)
+                if (lFinishedLevel.Difficulty == modConst.Difficulty.Hard)
                     lNextLevelsDifficulty = modConst.Difficulty.Extreme;
             }
             else
             {
-                lNextLevelsDifficulty = lPendingNextLevel.Difficulty;
+                lNextLevelsDifficulty = lFinishedLevel.Difficulty;
             }
         }
-        else if (pGameData.dataReps.getNextLevelIsUnlocked(lPendingNextLevel.Name))
+        else if (pGameData.dataReps.getNextLevelIsUnlocked(lFinishedLevel.Name))
         {
-            lNextLevelsName = lPendingNextLevel.Name;
-            if (lPendingNextLevel.EndOfLevelCondition.isOver())
+            lNextLevelsName = lFinishedLevel.Name;
+            if (lFinishedLevel.EndOfLevelCondition.isOver())
             {
-                if (lPendingNextLevel.Difficulty == modConst.Difficulty.Easy)
+                if (lFinishedLevel.Difficulty == modConst.Difficulty.Easy)
                     lNextLevelsDifficulty = modConst.Difficulty.Medium;
-                if (lPendingNextLevel.Difficulty == modConst.Difficulty.Medium)
+                if (lFinishedLevel.Difficulty == modConst.Difficulty.Medium)
                     lNextLevelsDifficulty = modConst.Difficulty.Hard;
-                if (lPendingNextLevel.Difficulty == modConst.Difficulty.Hard)
+                if (lFinishedLevel.Difficulty == modConst.Difficulty.Hard)
                     lNextLevelsDifficulty = modConst.Difficulty.Extreme;
 
                 // Never true while dontUnlockHard stays false.
@@ -111,20 +111,20 @@ public class MenuItem_SaveReplay_ClickHandler : IMenuClickHandler
             }
             else
             {
-                lNextLevelsDifficulty = lPendingNextLevel.Difficulty;
+                lNextLevelsDifficulty = lFinishedLevel.Difficulty;
             }
         }
-        else if (lPendingNextLevel.EndOfLevelCondition.isOver())
+        else if (lFinishedLevel.EndOfLevelCondition.isOver())
         {
             // A finished level whose next level is still locked leads to the next level in the
             // list at Easy.
-            lNextLevelsName = pGameData.dataReps.getNextLevelsName(lPendingNextLevel.Name);
+            lNextLevelsName = pGameData.dataReps.getNextLevelsName(lFinishedLevel.Name);
             lNextLevelsDifficulty = modConst.Difficulty.Easy;
         }
         else
         {
-            lNextLevelsName = lPendingNextLevel.Name;
-            lNextLevelsDifficulty = lPendingNextLevel.Difficulty;
+            lNextLevelsName = lFinishedLevel.Name;
+            lNextLevelsDifficulty = lFinishedLevel.Difficulty;
         }
 
         int lRequiredXPosition = 0;
