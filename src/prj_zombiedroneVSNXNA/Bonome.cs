@@ -40,8 +40,8 @@ namespace prj_zombiedroneVSNXNA
     /// <summary>
     /// float.MaxValue marks that Tick has not yet run, so no previous position exists.
     /// </summary>
-    private float m_lastX = 3.4028235E+38f;
-    private float m_lastY = 3.4028235E+38f;
+    private float m_lastX = float.MaxValue;
+    private float m_lastY = float.MaxValue;
     private float m_topBorder;
     private float m_rightBorder;
     private float m_bottomBorder;
@@ -139,8 +139,6 @@ namespace prj_zombiedroneVSNXNA
 
       foreach (float scaling in this.m_SangSFXDesc.scalings)
       {
-        float scalingToUse = (float)scaling;
-
         float demiWidthEnUnit = this.m_demiWidthInUnit / 2;
         float demiHeightEnUnit = this.m_demiHeightInUnit / 2;
 
@@ -149,7 +147,7 @@ namespace prj_zombiedroneVSNXNA
 
         SFX SangSFX = this.m_SangSFXDesc.createSFXWithVelocity(this.m_gameData, pX
                                                       + xOffset, pY + yOffset,
-                                           0, scalingToUse, pXVelocity, pYVelocity);
+                                           0, scaling, pXVelocity, pYVelocity);
 
         SangSFX.rotationRad = pRotRad;
 
@@ -274,8 +272,7 @@ namespace prj_zombiedroneVSNXNA
 
         }
       }
-      SinglePosition res = new SinglePosition(pos_X, pos_Y);
-      return res;
+      return new SinglePosition(pos_X, pos_Y);
     }
 
     /// <summary>
