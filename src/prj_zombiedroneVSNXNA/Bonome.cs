@@ -48,7 +48,7 @@ namespace prj_zombiedroneVSNXNA
     private float m_leftBorder;
 
     protected Cercle m_cercle = new Cercle(0, 0, 0, 0);
-    protected CercleSingle u = new CercleSingle(0, 0, 0, 0);
+    protected CercleSingle m_cercleSingle = new CercleSingle(0, 0, 0, 0);
 
     public Bonome(TileSet pTileSet, int pLayer, float pCentreX, float pCentreY, clsOrientation pOrientation, clsOrientation pGunOrientation, GunPositionDescriptor pGunPositionDescriptor, GameData pgameData, bool pisFriendly, float pSpeed, bool pIs_Moving, bool pIs_Shooting, int pHp, Gun pGun, BloodySFXDescription pSangSFXDesc)
     {
@@ -100,11 +100,11 @@ namespace prj_zombiedroneVSNXNA
       // not flood the effect list.
       if (this.m_SangSFXDesc != null && pDamageStrike.damage > 0 && this.m_gameData.Tick > this.m_lastBleedTick + 1)
       {
-        float nb_quarter = modGame.DistanceToRadiant(pDamageStrike.velocityX, pDamageStrike.velocityY);
+        float strikeRad = modGame.DistanceToRadiant(pDamageStrike.velocityX, pDamageStrike.velocityY);
 
         // Adds three quarters of a turn to the strike direction, so the sprite's rotation lines up
         // with the impact direction.
-        float rot_rad = (float)((3f / 4f) * 2 * Math.PI) + nb_quarter;
+        float rot_rad = (float)((3f / 4f) * 2 * Math.PI) + strikeRad;
         this.Bleed(rot_rad, pDamageStrike.position.x / 48f, pDamageStrike.position.y / 48f, pDamageStrike.velocityX / 2, pDamageStrike.velocityY / 2);
       }
       // Negative damage heals. HP is capped at the maximum, and reaching zero or below calls kill.
@@ -299,11 +299,11 @@ namespace prj_zombiedroneVSNXNA
     public virtual CercleSingle getCercleSingle()
     {
       float r = this.m_rayon / 48f;
-      this.u.x = this.centreX;
-      this.u.y = this.centreY;
-      u.rayon = r;
-      u.rayonExp2 = r * r;
-      return u;
+      this.m_cercleSingle.x = this.centreX;
+      this.m_cercleSingle.y = this.centreY;
+      m_cercleSingle.rayon = r;
+      m_cercleSingle.rayonExp2 = r * r;
+      return m_cercleSingle;
     }
 
     public bool isInSand
