@@ -102,8 +102,8 @@ namespace Zalrovel_Age
             float rotation = (float)(m_enn.m_Orientation.Radial + (-Math.PI / 2));
             modConst.tileTravail = m_gameData.TileSets["abeilleAiles55_36"].GetTile(frameIndex, tileSetIndex);
             // Map units are 48 px; the camera origin is subtracted to get screen coordinates.
-            int drawX = (int)(m_enn.centreX * 48 - ((float)pMapRect.X));
-            int drawY = (int)(m_enn.centreY * 48 - ((float)pMapRect.Y));
+            int drawX = (int)(m_enn.centreX * 48 - pMapRect.X);
+            int drawY = (int)(m_enn.centreY * 48 - pMapRect.Y);
             modConst.srcRectTravail = modConst.tileTravail.getPixelRectangle;
 
             try
