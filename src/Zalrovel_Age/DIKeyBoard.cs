@@ -217,9 +217,9 @@ namespace Zalrovel_Age
                 case 84://T
                     // Escape also counts as T and K while held, so Escape acts as both Start and
                     // Back. The same mapping is not in FreshKeyPress.
-                    return Controller.GP1.IsButtonPressed(Buttons.Start) || m_kbState[(Keys)(Keys.Escape)] == KeyState.Down;
+                    return Controller.GP1.IsButtonPressed(Buttons.Start) || m_kbState[Keys.Escape] == KeyState.Down;
                 case 75://K
-                    return Controller.GP1.IsButtonPressed(Buttons.Back) || m_kbState[(Keys)(Keys.Escape)] == KeyState.Down;
+                    return Controller.GP1.IsButtonPressed(Buttons.Back) || m_kbState[Keys.Escape] == KeyState.Down;
             }
             return false;
         }
