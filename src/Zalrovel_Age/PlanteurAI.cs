@@ -69,10 +69,10 @@ namespace Zalrovel_Age
                         float rad  = modGame.DistanceToRadiant(dX,dY);
                         // The sprite's own angle to the spawn point plus the angle to the hero,
                         // minus a quarter turn, rotates the spawn point with the enemy's facing.
-                        float gougeRad = m_radDefautPlante+rad - ((float)(Math.PI/2));
+                        float plantRad = m_radDefautPlante+rad - ((float)(Math.PI/2));
 
-                        float posX = (float)(m_enn.centreX + Math.Cos(gougeRad)*m_rayonPlante);
-                        float posY = (float)(m_enn.centreY + Math.Sin(gougeRad)*m_rayonPlante);
+                        float posX = (float)(m_enn.centreX + Math.Cos(plantRad)*m_rayonPlante);
+                        float posY = (float)(m_enn.centreY + Math.Sin(plantRad)*m_rayonPlante);
                         PrecisePositionEnnemySpawnRequest ser = new PrecisePositionEnnemySpawnRequest(
                             0, m_gameData.dataEnns.getEnnDescPlante, posX, posY,
                             Orientation.Radial, 0);
