@@ -133,44 +133,42 @@ namespace Zalrovel_Age
             // mapped to a gamepad button below.
             if (m_kbState[(Keys)key] == KeyState.Down && !m_oldKbState.IsKeyDown((Keys)key))
                 return true;
-            // Key codes follow the Keys enum values: 37 to 40 are the arrows, 13 is Enter, and the
-            // letters use their uppercase character codes. Codes without a case fall back to
-            // false.
+            // Key codes are Keys values. Codes without a case fall back to false.
             switch (key)
             {
                 // Up accepts the D-pad and both thumbsticks, so either stick can drive menu
                 // navigation.
-                case 38: // Haut
+                case (int)Keys.Up:
                     return Controller.GP1.IsButtonFreshlyPressed(Buttons.DPadUp) || Controller.GP1.IsButtonFreshlyPressed(Buttons.LeftThumbstickUp) || Controller.GP1.IsButtonFreshlyPressed(Buttons.RightThumbstickUp);
-                case 40: // Bas
+                case (int)Keys.Down:
                     return Controller.GP1.IsButtonFreshlyPressed(Buttons.DPadDown) || Controller.GP1.IsButtonFreshlyPressed(Buttons.LeftThumbstickDown) || Controller.GP1.IsButtonFreshlyPressed(Buttons.RightThumbstickDown);
-                case 39:// Droite
+                case (int)Keys.Right:
                     return Controller.GP1.IsButtonFreshlyPressed(Buttons.DPadRight) || Controller.GP1.IsButtonFreshlyPressed(Buttons.LeftThumbstickRight) || Controller.GP1.IsButtonFreshlyPressed(Buttons.RightThumbstickRight);
-                case 37:// Gauche
+                case (int)Keys.Left:
                     return Controller.GP1.IsButtonFreshlyPressed(Buttons.DPadLeft) || Controller.GP1.IsButtonFreshlyPressed(Buttons.LeftThumbstickLeft) || Controller.GP1.IsButtonFreshlyPressed(Buttons.RightThumbstickLeft);
                 // Enter and A both map to the gamepad's A button, so confirming works from either
                 // key.
-                case 13:// Return
+                case (int)Keys.Enter:
                    return Controller.GP1.IsButtonFreshlyPressed(Buttons.A);
-                case 66://B
+                case (int)Keys.B:
                    return Controller.GP1.IsButtonFreshlyPressed(Buttons.B);
-                case 65://A
+                case (int)Keys.A:
                    return Controller.GP1.IsButtonFreshlyPressed(Buttons.A);
-                case 88://X
+                case (int)Keys.X:
                    return Controller.GP1.IsButtonFreshlyPressed(Buttons.X);
-                case 89://Y
+                case (int)Keys.Y:
                    return Controller.GP1.IsButtonFreshlyPressed(Buttons.Y);
-                case 76://L
+                case (int)Keys.L:
                    return Controller.GP1.IsButtonFreshlyPressed(Buttons.LeftShoulder);
-                case 77://M
+                case (int)Keys.M:
                    return Controller.GP1.IsButtonFreshlyPressed(Buttons.LeftTrigger);
-                case 82://R
+                case (int)Keys.R:
                    return Controller.GP1.IsButtonFreshlyPressed(Buttons.RightShoulder);
-                case 83://S
+                case (int)Keys.S:
                    return Controller.GP1.IsButtonFreshlyPressed(Buttons.RightTrigger);
-                case 84://T
+                case (int)Keys.T:
                    return Controller.GP1.IsButtonFreshlyPressed(Buttons.Start);
-                case 75://K
+                case (int)Keys.K:
                    return Controller.GP1.IsButtonFreshlyPressed(Buttons.Back);
             }
             return false;
@@ -188,37 +186,37 @@ namespace Zalrovel_Age
                 return true;
             switch (key)
             {
-                case 38: // Haut
+                case (int)Keys.Up:
                     return Controller.GP1.IsButtonPressed(Buttons.DPadUp) || Controller.GP1.IsButtonPressed(Buttons.LeftThumbstickUp) || Controller.GP1.IsButtonPressed(Buttons.RightThumbstickUp);
-                case 40: // Bas
+                case (int)Keys.Down:
                     return Controller.GP1.IsButtonPressed(Buttons.DPadDown) || Controller.GP1.IsButtonPressed(Buttons.LeftThumbstickDown) || Controller.GP1.IsButtonPressed(Buttons.RightThumbstickDown);
-                case 39:// Droite
+                case (int)Keys.Right:
                     return Controller.GP1.IsButtonPressed(Buttons.DPadRight) || Controller.GP1.IsButtonPressed(Buttons.LeftThumbstickRight) || Controller.GP1.IsButtonPressed(Buttons.RightThumbstickRight);
-                case 37:// Gauche
+                case (int)Keys.Left:
                     return Controller.GP1.IsButtonPressed(Buttons.DPadLeft) || Controller.GP1.IsButtonPressed(Buttons.LeftThumbstickLeft) || Controller.GP1.IsButtonPressed(Buttons.RightThumbstickLeft);
-                case 13:// Return
+                case (int)Keys.Enter:
                     return Controller.GP1.IsButtonPressed(Buttons.A);
-                case 66://B
+                case (int)Keys.B:
                     return Controller.GP1.IsButtonPressed(Buttons.B);
-                case 65://A
+                case (int)Keys.A:
                     return Controller.GP1.IsButtonPressed(Buttons.A);
-                case 88://X
+                case (int)Keys.X:
                     return Controller.GP1.IsButtonPressed(Buttons.X);
-                case 89://Y
+                case (int)Keys.Y:
                     return Controller.GP1.IsButtonPressed(Buttons.Y);
-                case 76://L
+                case (int)Keys.L:
                     return Controller.GP1.IsButtonPressed(Buttons.LeftShoulder);
-                case 77://M
+                case (int)Keys.M:
                     return Controller.GP1.IsButtonPressed(Buttons.LeftTrigger);
-                case 82://R
+                case (int)Keys.R:
                     return Controller.GP1.IsButtonPressed(Buttons.RightShoulder);
-                case 83://S
+                case (int)Keys.S:
                     return Controller.GP1.IsButtonPressed(Buttons.RightTrigger);
-                case 84://T
+                case (int)Keys.T:
                     // Escape also counts as T and K while held, so Escape acts as both Start and
                     // Back. The same mapping is not in FreshKeyPress.
                     return Controller.GP1.IsButtonPressed(Buttons.Start) || m_kbState[Keys.Escape] == KeyState.Down;
-                case 75://K
+                case (int)Keys.K:
                     return Controller.GP1.IsButtonPressed(Buttons.Back) || m_kbState[Keys.Escape] == KeyState.Down;
             }
             return false;
