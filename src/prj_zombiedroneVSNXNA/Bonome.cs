@@ -139,11 +139,11 @@ namespace prj_zombiedroneVSNXNA
 
       foreach (float scaling in this.m_SangSFXDesc.scalings)
       {
-        float demiWidthEnUnit = this.m_demiWidthInUnit / 2;
-        float demiHeightEnUnit = this.m_demiHeightInUnit / 2;
+        float quartWidthEnUnit = this.m_demiWidthInUnit / 2;
+        float quartHeightEnUnit = this.m_demiHeightInUnit / 2;
 
-        float xOffset = demiWidthEnUnit * modConst.Rnd() - (demiWidthEnUnit / 2);
-        float yOffset = demiHeightEnUnit * modConst.Rnd() - (demiHeightEnUnit / 2);
+        float xOffset = quartWidthEnUnit * modConst.Rnd() - (quartWidthEnUnit / 2);
+        float yOffset = quartHeightEnUnit * modConst.Rnd() - (quartHeightEnUnit / 2);
 
         SFX SangSFX = this.m_SangSFXDesc.createSFXWithVelocity(this.m_gameData, pX
                                                       + xOffset, pY + yOffset,
